@@ -1,0 +1,112 @@
+using System;
+using System.Windows.Forms;
+
+namespace CustomerManager
+{
+    /// <summary>
+    /// DataGridView where Enter moves to the next cell like Tab, except inside a multiline text
+    /// editor that already holds text, where Enter inserts a line break.
+    /// </summary>
+    public class DataGridViewEx:DataGridView
+    {
+
+        public DataGridViewEx()
+            : base()
+        {
+            // Rows can't be deleted with the Delete key; removal has to go through code.
+            this.AllowUserToDeleteRows = false;
+        }
+
+        /// <summary>
+        /// Exposes the protected DoubleBuffered setting so callers can switch it on or off.
+        /// </summary>
+        public void SetDoubleBuffered(bool bl)
+        {
+            base.DoubleBuffered = bl;
+        }
+
+        [System.Security.Permissions.UIPermission(
+            System.Security.Permissions.SecurityAction.Demand,
+            Window = System.Security.Permissions.UIPermissionWindow.AllWindows)]
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            // Runs while a cell is in edit mode. The modifiers are masked off, so Shift+Enter and
+            // Ctrl+Enter are handled the same way.
+            if ((keyData & Keys.KeyCode) == Keys.Enter)
+            {
+                DataGridViewTextBoxEditingControl tb =
+                    this.EditingControl as DataGridViewTextBoxEditingControl;
+                //マルチラインの時は、キー入力としてEnterキーを扱う
+                if (tb != null && tb.Multiline)
+                {
+                    //文字列が入力されていて、
+                    //かつ文字列が選択されていないか調べる
+                    if (!String.IsNullOrEmpty(tb.Text) &&
+                        tb.SelectionLength == 0)
+                    {
+                        // Only when the caret has no selection, so selected text is never replaced
+                        // by the line break.
+                        tb.SelectedText = "\r\n";
+                        return false;
+                    }
+                }
+                // Any other Enter, including one in an empty multiline editor, moves the current
+                // cell forward.
+                return this.ProcessTabKey(keyData);
+            }
+            else
+            {
+                return base.ProcessDialogKey(keyData);
+            }
+
+        }
+
+        //KeyDownの処理
+        [System.Security.Permissions.SecurityPermission(
+            System.Security.Permissions.SecurityAction.Demand,
+            Flags = System.Security.Permissions.SecurityPermissionFlag.UnmanagedCode)]
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            // Same rule as ProcessDialogKey, for when the grid has focus but no cell is being
+            // edited.
+            if (e.KeyCode == Keys.Enter)
+            {
+                DataGridViewTextBoxEditingControl tb =
+                    this.EditingControl as DataGridViewTextBoxEditingControl;
+                //マルチラインの時は、キー入力としてEnterキーを扱う
+                if (tb != null && tb.Multiline)
+                {
+                    //文字列が入力されていて、
+                    //かつ文字列が選択されていないか調べる
+                    if (!String.IsNullOrEmpty(tb.Text) &&
+                        tb.SelectionLength == 0)
+                    {
+                        tb.SelectedText = "\r\n";
+                        return false;
+                    }
+                }
+                return this.ProcessTabKey(e.KeyCode);
+            }
+            else
+            {
+                return base.ProcessDataGridViewKey(e);
+            }
+
+        }
+
+        public  void RowsAdd()
+        {
+            this.Rows.Add();
+        }
+
+        public  void RowsAdd(string[] values)
+        {
+            this.Rows.Add(values);
+        }
+
+        public  void RowsInsert(int rowindex, string[] values)
+        {
+            this.Rows.Insert(rowindex, values);
+        }
+    }
+}
