@@ -99,7 +99,7 @@ namespace CustomerManager
             this.Rows.Add();
         }
 
-        public  void RowsAdd(string[] values)
+        public  void RowsAdd(params string[] values)
         {
             this.Rows.Add(values);
         }

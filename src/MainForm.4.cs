@@ -139,6 +139,7 @@ namespace CustomerManager
                 sfd.Title = "保存先のファイルを選択してください";
 
                 sfd.RestoreDirectory = true;
+                sfd.FileOk += new CancelEventHandler(this.Sfd_FileOk);
                 if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     // One builder is reused for every line; setting Length to 0 clears it between
@@ -451,7 +452,7 @@ namespace CustomerManager
         {
             using (SyukeiForm sf = new SyukeiForm())
             {
-                sf.SetIni(SyukeiType.PostNumber, dataGridView1, ini);
+                sf.SetIni(SyukeiType.Post, dataGridView1, ini);
                 if (sf.ShowDialog() == DialogResult.OK)
                 {
                     try

@@ -1,0 +1,114 @@
+using System;
+using System.Windows.Forms;
+
+namespace CustomerManager
+{
+	/// <summary>
+	/// A text column whose cells are edited through a MaskedTextBox with the column's Mask.
+	/// </summary>
+	public class DataGridViewMaskedTextBoxColumn : DataGridViewColumn
+	{
+		public DataGridViewMaskedTextBoxColumn()
+			: base(new DataGridViewMaskedTextBoxCell())
+		{
+		}
+
+		public string Mask { get; set; }
+
+		public override object Clone()
+		{
+			DataGridViewMaskedTextBoxColumn column = (DataGridViewMaskedTextBoxColumn)base.Clone();
+			column.Mask = Mask;
+			return column;
+		}
+	}
+
+	public class DataGridViewMaskedTextBoxCell : DataGridViewTextBoxCell
+	{
+		public override Type EditType
+		{
+			get { return typeof(DataGridViewMaskedTextBoxEditingControl); }
+		}
+
+		public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+		{
+			base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+			DataGridViewMaskedTextBoxEditingControl control = (DataGridViewMaskedTextBoxEditingControl)DataGridView.EditingControl;
+			DataGridViewMaskedTextBoxColumn column = OwningColumn as DataGridViewMaskedTextBoxColumn;
+			control.Mask = column == null || column.Mask == null ? "" : column.Mask;
+			control.Text = initialFormattedValue == null ? "" : initialFormattedValue.ToString();
+		}
+	}
+
+	public class DataGridViewMaskedTextBoxEditingControl : MaskedTextBox, IDataGridViewEditingControl
+	{
+		bool valueChanged;
+
+		public DataGridView EditingControlDataGridView { get; set; }
+
+		public object EditingControlFormattedValue
+		{
+			get { return Text; }
+			set { Text = value == null ? "" : value.ToString(); }
+		}
+
+		public int EditingControlRowIndex { get; set; }
+
+		public bool EditingControlValueChanged
+		{
+			get { return valueChanged; }
+			set { valueChanged = value; }
+		}
+
+		public Cursor EditingPanelCursor
+		{
+			get { return base.Cursor; }
+		}
+
+		public bool RepositionEditingControlOnValueChange
+		{
+			get { return false; }
+		}
+
+		public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle)
+		{
+			Font = dataGridViewCellStyle.Font;
+			ForeColor = dataGridViewCellStyle.ForeColor;
+			BackColor = dataGridViewCellStyle.BackColor;
+		}
+
+		public bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
+		{
+			switch (keyData & Keys.KeyCode)
+			{
+				case Keys.Left:
+				case Keys.Right:
+				case Keys.Home:
+				case Keys.End:
+				case Keys.Delete:
+					return true;
+				default:
+					return !dataGridViewWantsInputKey;
+			}
+		}
+
+		public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
+		{
+			return EditingControlFormattedValue;
+		}
+
+		public void PrepareEditingControlForEdit(bool selectAll)
+		{
+			if (selectAll)
+				SelectAll();
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			base.OnTextChanged(e);
+			valueChanged = true;
+			if (EditingControlDataGridView != null)
+				EditingControlDataGridView.NotifyCurrentCellDirty(true);
+		}
+	}
+}
