@@ -136,7 +136,7 @@ namespace CustomerManager
 				{
 					string[] fields = parser.ReadFields();
 					if (fields.Length > 1 && !addresses.ContainsKey(fields[0]))
-						addresses.Add(fields[0], string.Concat(fields, 1, fields.Length - 1));
+						addresses.Add(fields[0], string.Join("", fields, 1, fields.Length - 1));
 					if (++count % 1000 == 0)
 						worker.ReportProgress(progress + (int)(30 * fs.Position / Math.Max(1, fs.Length)));
 				}

@@ -12,6 +12,7 @@ namespace CustomerManager
 	public class ProgressForm : Form
 	{
 		public object _Argument;
+		bool working;
 
 		public ProgressForm()
 		{
@@ -36,6 +37,7 @@ namespace CustomerManager
 
 		void ProgressForm_Shown(object sender, EventArgs e)
 		{
+			working = true;
 			backgroundWorker1.RunWorkerAsync(_Argument);
 		}
 
@@ -46,6 +48,7 @@ namespace CustomerManager
 
 		void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			working = false;
 			if (e.Error != null)
 				DialogResult = DialogResult.Abort;
 			else if (e.Cancelled)
@@ -57,7 +60,7 @@ namespace CustomerManager
 		void ProgressForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// The window stays until the work has stopped; closing it asks the work to stop.
-			if (backgroundWorker1.IsBusy)
+			if (working)
 			{
 				backgroundWorker1.CancelAsync();
 				e.Cancel = true;

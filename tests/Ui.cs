@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -20,39 +21,64 @@ namespace CustomerManager.Tests
 		[ThreadStatic] public static List<string> Messages;
 		[ThreadStatic] static List<string> unexpected;
 
-		public static void Run(Action body)
+		// Mono's WinForms marshals background work back through one control of its own, made on
+		// the first thread that needs it, so every test runs on this one UI thread.
+		static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+		static bool hung;
+
+		static Ui()
 		{
-			Exception error = null;
 			Thread thread = new Thread(() =>
 			{
-				expected = new Queue<Func<Form, bool>>();
-				seen = new HashSet<Form>();
-				Messages = new List<string>();
-				unexpected = new List<string>();
-				using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
-				{
-					timer.Tick += (s, e) => Answer();
-					timer.Start();
-					try
-					{
-						body();
-						if (unexpected.Count > 0)
-							throw new InvalidOperationException("unexpected dialog: " + string.Join(" / ", unexpected));
-						if (expected.Count > 0)
-							throw new InvalidOperationException(expected.Count + " expected dialog(s) never opened");
-					}
-					catch (Exception e)
-					{
-						error = e;
-					}
-					foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-						f.Dispose();
-				}
+				SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+				foreach (Action action in work.GetConsumingEnumerable())
+					action();
 			});
+			thread.IsBackground = true;
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Start();
-			if (!thread.Join(TimeSpan.FromMinutes(3)))
-				throw new TimeoutException("the UI thread did not end");
+		}
+
+		public static void Run(Action body)
+		{
+			if (hung)
+				throw new InvalidOperationException("an earlier test left the UI thread hanging");
+			Exception error = null;
+			using (ManualResetEventSlim done = new ManualResetEventSlim())
+			{
+				work.Add(() =>
+				{
+					expected = new Queue<Func<Form, bool>>();
+					seen = new HashSet<Form>();
+					Messages = new List<string>();
+					unexpected = new List<string>();
+					using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+					{
+						timer.Tick += (s, e) => Answer();
+						timer.Start();
+						try
+						{
+							body();
+							if (unexpected.Count > 0)
+								throw new InvalidOperationException("unexpected dialog: " + string.Join(" / ", unexpected));
+							if (expected.Count > 0)
+								throw new InvalidOperationException(expected.Count + " expected dialog(s) never opened");
+						}
+						catch (Exception e)
+						{
+							error = e;
+						}
+						foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+							f.Dispose();
+					}
+					done.Set();
+				});
+				if (!done.Wait(TimeSpan.FromMinutes(3)))
+				{
+					hung = true;
+					throw new TimeoutException("the UI thread did not end");
+				}
+			}
 			if (error != null)
 				ExceptionDispatchInfo.Capture(error).Throw();
 		}
@@ -150,7 +176,8 @@ namespace CustomerManager.Tests
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 			{
-				if (!form.Visible || !form.Modal || seen.Contains(form))
+				// The progress dialog closes itself when its work ends.
+				if (!form.Visible || !form.Modal || seen.Contains(form) || form is ProgressForm)
 					continue;
 				seen.Add(form);
 				Form f = form;
