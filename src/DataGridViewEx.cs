@@ -106,7 +106,10 @@ namespace CustomerManager
 
         public  void RowsInsert(int rowindex, string[] values)
         {
-            this.Rows.Insert(rowindex, values);
+            // The row is inserted before its values are set: Mono's Rows.Insert with values
+            // fails on a grid that has a button column.
+            this.Rows.Insert(rowindex, 1);
+            this.Rows[rowindex].SetValues(values);
         }
     }
 }

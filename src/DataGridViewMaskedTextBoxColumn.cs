@@ -32,8 +32,12 @@ namespace CustomerManager
 
 		public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
 		{
-			base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+			// Mono's text box cell puts its own text box in place of the editing control, so there
+			// only the plain cell's setup, which checks the control, runs.
+			if (Type.GetType("Mono.Runtime") == null)
+				base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 			DataGridViewMaskedTextBoxEditingControl control = (DataGridViewMaskedTextBoxEditingControl)DataGridView.EditingControl;
+			control.EditingControlDataGridView = DataGridView;
 			DataGridViewMaskedTextBoxColumn column = OwningColumn as DataGridViewMaskedTextBoxColumn;
 			control.Mask = column == null || column.Mask == null ? "" : column.Mask;
 			control.Text = initialFormattedValue == null ? "" : initialFormattedValue.ToString();

@@ -16,7 +16,7 @@ namespace CustomerManager.Tests
 	/// </summary>
 	public static class Ui
 	{
-		[ThreadStatic] static Queue<Func<Form, bool>> expected;
+		[ThreadStatic] static Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> expected;
 		[ThreadStatic] static HashSet<Form> seen;
 		[ThreadStatic] public static List<string> Messages;
 		[ThreadStatic] static List<string> unexpected;
@@ -48,7 +48,7 @@ namespace CustomerManager.Tests
 			{
 				work.Add(() =>
 				{
-					expected = new Queue<Func<Form, bool>>();
+					expected = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
 					seen = new HashSet<Form>();
 					Messages = new List<string>();
 					unexpected = new List<string>();
@@ -66,7 +66,7 @@ namespace CustomerManager.Tests
 						}
 						catch (Exception e)
 						{
-							error = e;
+							error = unexpected.Count == 0 ? e : new InvalidOperationException("unexpected dialog: " + string.Join(" / ", unexpected), e);
 						}
 						foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 							f.Dispose();
@@ -112,12 +112,7 @@ namespace CustomerManager.Tests
 		/// </summary>
 		public static void On<T>(Action<T> act) where T : Form
 		{
-			expected.Enqueue(f =>
-			{
-				if (!(f is T)) return false;
-				act((T)f);
-				return true;
-			});
+			Expect(f => f is T, f => act((T)f));
 		}
 
 		/// <summary>
@@ -125,12 +120,10 @@ namespace CustomerManager.Tests
 		/// </summary>
 		public static void OnMessage(string button = "OK")
 		{
-			expected.Enqueue(f =>
+			Expect(f => f.GetType().Name == "MessageBoxForm", f =>
 			{
-				if (f.GetType().Name != "MessageBoxForm") return false;
 				Messages.Add(MessageText(f));
 				Click(f, button);
-				return true;
 			});
 		}
 
@@ -139,14 +132,12 @@ namespace CustomerManager.Tests
 		/// </summary>
 		public static void OnFile(string path)
 		{
-			expected.Enqueue(f =>
+			Expect(f => f.GetType().Name == "DialogForm" && FindAll<ComboBox>(f).Count > 0, f =>
 			{
-				if (f.GetType().Name != "DialogForm" || FindAll<ComboBox>(f).Count == 0) return false;
 				ComboBox name = FindAll<ComboBox>(f).First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
 				name.Text = path;
 				Button ok = FindAll<Button>(f).First(b => b.Text == "Open" || b.Text == "Save" || b.Text == "開く" || b.Text == "保存");
 				ok.PerformClick();
-				return true;
 			});
 		}
 
@@ -155,14 +146,17 @@ namespace CustomerManager.Tests
 		/// </summary>
 		public static void OnFolder(string path)
 		{
-			expected.Enqueue(f =>
+			Expect(f => f.GetType().Name == "DialogForm" && FindAll<TreeView>(f).Count > 0, f =>
 			{
-				if (f.GetType().Name != "DialogForm" || FindAll<TreeView>(f).Count == 0) return false;
 				FolderBrowserDialog dialog = OpenFolderDialogs().First();
 				dialog.SelectedPath = path;
 				f.DialogResult = DialogResult.OK;
-				return true;
 			});
+		}
+
+		static void Expect(Func<Form, bool> match, Action<Form> act)
+		{
+			expected.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(match, act));
 		}
 
 		static IEnumerable<FolderBrowserDialog> OpenFolderDialogs()
@@ -176,18 +170,29 @@ namespace CustomerManager.Tests
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 			{
-				// The progress dialog closes itself when its work ends.
-				if (!form.Visible || !form.Modal || seen.Contains(form) || form is ProgressForm)
+				if (!form.Visible || !form.Modal || seen.Contains(form))
 					continue;
 				seen.Add(form);
 				Form f = form;
 				f.BeginInvoke((MethodInvoker)(() =>
 				{
-					if (expected.Count > 0 && expected.Peek()(f))
+					if (expected.Count > 0 && expected.Peek().Key(f))
 					{
-						expected.Dequeue();
+						Action<Form> act = expected.Dequeue().Value;
+						try
+						{
+							act(f);
+						}
+						catch (Exception e)
+						{
+							unexpected.Add("failed on " + f.GetType().Name + ": " + e);
+							f.DialogResult = DialogResult.Cancel;
+						}
 						return;
 					}
+					// The progress dialog closes itself when its work ends.
+					if (f is ProgressForm)
+						return;
 					unexpected.Add(f.GetType().Name + ": " + (f.GetType().Name == "MessageBoxForm" ? MessageText(f) : f.Text));
 					f.DialogResult = DialogResult.Cancel;
 				}));
