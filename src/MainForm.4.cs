@@ -802,7 +802,7 @@ namespace CustomerManager
                             int hitkaisu = 0;
                             if (int.TryParse(hd.Kaisuu, out hitkaisu))
                             {
-                                if (envi.OshiraseBeforeKaisuu <= hitkaisu)
+                                if (envi.OshiraseBeforeKaisuu <= hitkaisu && hitkaisu <= envi.OshiraseBeforeKaisuuMax)
                                 {
                                     // Same day-offset rule as the counting loop. The setting
                                     // strings here must stay identical to those in that loop and

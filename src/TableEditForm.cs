@@ -92,6 +92,7 @@ namespace CustomerManager
                 if (MessageBox.Show("データを削除します。\r\nよろしいですか？", "データ削除",
                             MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
+                    long deletedSutatusKey = 0;
                     if (tabletype == TableType.Taiousya)
                     {
                         // The Tag list is removed first, while SelectedIndex still points at the
@@ -105,7 +106,10 @@ namespace CustomerManager
                     {
                         List<MastaSutatus> mastalist = listbox.Tag as List<MastaSutatus>;
                         if (mastalist != null)
+                        {
+                            deletedSutatusKey = mastalist[listbox.SelectedIndex].Keyindex;
                             mastalist.RemoveAt(listbox.SelectedIndex);
+                        }
                     }
 
                     listbox.Items.RemoveAt(listbox.SelectedIndex);
@@ -132,11 +136,10 @@ namespace CustomerManager
 						// different or null Tag throws here.
 						Dictionary<string, LineDataClass> tagint = (Dictionary <string,LineDataClass>)_mf.MainFormDataGridView.Tag;
 
-						// Sutatus is compared against the name string with Equals, so this only
-						// matches when it holds that same string value.
+						// Every record with the deleted status, shown or not, loses it.
 						foreach (LineDataClass hex in tagint.Values)
 						{
-							if (textBox1.Text.Equals(hex.Sutatus))
+							if (hex.Sutatus == deletedSutatusKey)
 							{
 								hex.Sutatus = 0;
 							}

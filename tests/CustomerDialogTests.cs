@@ -118,9 +118,12 @@ namespace CustomerManager.Tests
 				Ui.Click(form, "searchButton1");
 				Assert.Equal(2, form.MainFormDataGridView.RowCount);
 
-				Ui.On<ConfirmMessageForm>(f => Ui.Click(f, "はい(&Y)"));
+				Ui.On<ConfirmMessageForm>(f => { Ui.FindAll<CheckBox>(f).Single().Checked = true; Ui.Click(f, "はい(&Y)"); });
 				Ui.Click(form, "searchButton1");
 				Assert.Equal(1, form.MainFormDataGridView.RowCount);
+				// 次回から表示しない turned the confirmation off.
+				Assert.False(form.Envimen.IsConfirmMessageboxShow);
+				Ui.Click(form, "searchButton1");
 			});
 		}
 	}

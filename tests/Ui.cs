@@ -170,6 +170,7 @@ namespace CustomerManager.Tests
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 			{
+				if (Environment.GetEnvironmentVariable("UIDEBUG") != null) Console.WriteLine("DBG " + form.GetType().Name + " vis=" + form.Visible + " modal=" + form.Modal + " seen=" + seen.Contains(form));
 				if (!form.Visible || !form.Modal || seen.Contains(form))
 					continue;
 				seen.Add(form);
@@ -219,6 +220,15 @@ namespace CustomerManager.Tests
 		public static T Find<T>(Control root, string name) where T : Control
 		{
 			return (T)root.Controls.Find(name, true).Single();
+		}
+
+		/// <summary>
+		/// Clicks a cell of a grid, as the mouse does.
+		/// </summary>
+		public static void ClickCell(DataGridView grid, string column, int row)
+		{
+			typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[column].Index, row) });
 		}
 
 		/// <summary>
