@@ -104,5 +104,172 @@ namespace CustomerManager.Tests
 				Assert.Equal("開始ページが終了ページより大きい値です。再入力してください。", Ui.Messages.Single());
 			});
 		}
+	
+		/// <summary>
+		/// Runs a tally from its menu, reads its table (header: total, men, women, none, address),
+		/// chooses the row and shows its customers in the main grid.
+		/// </summary>
+		static Dictionary<string, string[]> Tally(mainForm form, string menu, string select, Action<SyukeiForm> also = null)
+		{
+			Dictionary<string, string[]> table = null;
+			Ui.On<SyukeiForm>(f =>
+			{
+				DataGridViewEx grid = Ui.FindAll<DataGridViewEx>(f).Single();
+				table = grid.Rows.Cast<DataGridViewRow>().ToDictionary(r => (string)r.Cells["データヘッダー"].Value,
+					r => r.Cells.Cast<DataGridViewCell>().Where(c => c.OwningColumn.Name != "データヘッダー").Select(c => (string)c.Value).ToArray());
+				if (also != null)
+					also(f);
+				grid.ClearSelection();
+				grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["データヘッダー"].Value == select).Selected = true;
+				Ui.Click(f, "button1");
+			}, f => Ui.FindAll<DataGridViewEx>(f).Single().RowCount > 0 && !Application.OpenForms.OfType<ProgressForm>().Any());
+			Ui.Menu(form, menu);
+			return table;
+		}
+
+		static string[] Names(mainForm form)
+		{
+			DataGridViewEx grid = form.MainFormDataGridView;
+			return Enumerable.Range(0, grid.RowCount - 1).Select(r => (string)grid["名前", r].Value).ToArray();
+		}
+
+		[Fact]
+		public void TalliesCountBySexAndListTheChosenGroup()
+		{
+			Ui.Run(() =>
+			{
+				mainForm form = StartWithCustomers();
+				DataGridViewEx grid = form.MainFormDataGridView;
+				grid["最新対応日", 0].Value = DateTime.Now.AddDays(-10).ToShortDateString();
+				grid["対応回数", 0].Value = "2";
+				string csv = Ui.NewHome() + "/tally.csv";
+
+				Dictionary<string, string[]> table = Tally(form, "年代別対応回数ToolStripMenuItem", "40代", f =>
+				{
+					Ui.OnFile(csv);
+					Ui.OnMessage();
+					Ui.FindAll<ToolStrip>(f).SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Text == "エクスポート").PerformClick();
+				});
+				Assert.Equal(new[] { "1", "1", "0", "0" }, table["40代"]);
+				Assert.Equal(new[] { "1", "0", "1", "0" }, table["該当無し"]);
+				Assert.Equal(new[] { "加藤太郎" }, Names(form));
+				Assert.Contains("40代,1,1,0,0", File.ReadAllText(csv, Encoding.GetEncoding(932)).Replace("\"", ""));
+
+				table = Tally(form, "郵便番号別対応回数ToolStripMenuItem", "〒530-0001");
+				Assert.Equal(new[] { "1", "0", "1", "0", "大阪府大阪市北区梅田" }, table["〒530-0001"]);
+				Assert.Equal("東京都千代田区千代田", table["〒100-0001"][4]);
+				Assert.Equal(new[] { "佐藤花子" }, Names(form));
+
+				table = Tally(form, "対応時期別対応回数ToolStripMenuItem", "1ヵ月以内");
+				Assert.Equal(new[] { "1", "1", "0", "0" }, table["1ヵ月以内"]);
+				Assert.Equal(new[] { "加藤太郎" }, Names(form));
+
+				table = Tally(form, "対応回数別KToolStripMenuItem", "該当無し");
+				Assert.Equal(new[] { "1", "1", "0", "0" }, table["2回"]);
+				Assert.Equal(new[] { "佐藤花子" }, Names(form));
+			});
+		}
+	
+		[Fact]
+		public void ExportedCsvImportsIntoAnotherDataFolderUpToTheUnlicensedLimit()
+		{
+			Ui.Run(() =>
+			{
+				mainForm form = StartWithCustomers();
+				string folder = Ui.NewHome();
+				Ui.OnFile(folder + "/export.txt");
+				Ui.OnMessage();
+				Ui.OnFile(folder + "/export.csv");
+				Ui.OnMessage();
+				Ui.Menu(form, "エクスポートToolStripMenuItem");
+				Assert.Equal(new[] { "csv形式のファイルを選択してください。", "表示データをエクスポートしました。" }, Ui.Messages);
+				string[] lines = File.ReadAllLines(folder + "/export.csv", Encoding.GetEncoding(932));
+				Assert.StartsWith("\"顧客番号\",\"名前\",\"ふりがな\"", lines[0]);
+				Assert.Contains("\"加藤太郎\",\"かとうたろう\",\"\",\"\",\"完了\",\"男\",\"1000001\"", lines[1]);
+				Assert.Equal(3, lines.Length);
+				Ui.OnMessage("Cancel");
+				form.Close();
+
+				form = Ui.Start();
+				Ui.On<ImportOfMainForm>(f => { Ui.OnFile(folder + "/export.csv"); Ui.Click(f, "インポート(&I)"); });
+				Ui.Menu(form, "インポートToolStripMenuItem");
+				DataGridViewEx grid = form.MainFormDataGridView;
+				Assert.Equal(new[] { "加藤太郎", "佐藤花子" }, Names(form));
+				Assert.Equal("完了", grid["ステータス", 0].Value);
+				Assert.Equal("2", form.ToolStripStatusLabel2Text);
+				Assert.Equal(2, ((Dictionary<string, LineDataClass>)grid.Tag).Count);
+
+				StringBuilder many = new StringBuilder(lines[0] + "\r\n");
+				for (int i = 0; i < 100; i++)
+					many.AppendFormat("\"\",\"顧客{0}\",\"こきゃく\"\r\n", i);
+				File.WriteAllText(folder + "/many.csv", many.ToString(), Encoding.GetEncoding(932));
+				Ui.On<ImportOfMainForm>(f =>
+				{
+					foreach (CheckBox c in Ui.FindAll<CheckBox>(f).Where(c => c.Name != "nameCheckBox" && c.Name != "furiganaCheckBox" && c.Name != "firstrowCheckBox"))
+						c.Checked = false;
+					Ui.OnFile(folder + "/many.csv");
+					Ui.OnMessage();
+					Ui.Click(f, "インポート(&I)");
+				});
+				Ui.Menu(form, "インポートToolStripMenuItem");
+				Assert.StartsWith("ライセンス認証されていないので、100件", Ui.Messages.Last());
+				Assert.Equal(100, ((Dictionary<string, LineDataClass>)grid.Tag).Count);
+				Assert.Equal(101, grid.RowCount);
+			});
+		}
+
+		[Fact]
+		public void RelatedDocumentsAreAddedRemovedAndKept()
+		{
+			Ui.Run(() =>
+			{
+				string home = Ui.NewHome();
+				mainForm form = Ui.Start(home);
+				DataTests.AddCustomer(form, "加藤", "かとう");
+				string doc1 = home + "/見積書.txt", doc2 = home + "/契約書.txt";
+				File.WriteAllText(doc1, "");
+				File.WriteAllText(doc2, "");
+				Ui.On<KanrenForm>(k =>
+				{
+					ToolStripItem[] buttons = Ui.FindAll<ToolStrip>(k).Single().Items.Cast<ToolStripItem>().ToArray();
+					ListBox links = Ui.FindAll<ListBox>(k).Single();
+					Ui.OnFile(doc1);
+					buttons.Single(b => b.Text == "リンク追加(&A)").PerformClick();
+					Ui.OnFile(doc2);
+					buttons.Single(b => b.Text == "リンク追加(&A)").PerformClick();
+					links.SelectedItem = doc1;
+					buttons.Single(b => b.Text == "リンク削除(&D)").PerformClick();
+
+					// A drop that would make more than 20 links is refused.
+					string[] dropped = Enumerable.Range(0, 20).Select(i => home + "/" + i + ".txt").ToArray();
+					Ui.OnMessage();
+					typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(links, new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, dropped), 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link) });
+					Assert.Equal(1, links.Items.Count);
+					buttons.Single(b => b.Text == "保存(&S)").PerformClick();
+				});
+				Ui.ClickCell(form.MainFormDataGridView, "関連資料", 0);
+				Assert.Equal("登録できるのは合計20個までです。", Ui.Messages.Single());
+				form.Close();
+
+				form = Ui.Start(home);
+				Assert.Equal(new[] { doc2 }, (List<string>)form.MainFormDataGridView["関連資料", 0].Tag);
+				Ui.Find<TextBox>(form, "kanrenTextBox").Text = "契約書";
+				Ui.Click(form, "searchButton1");
+				Assert.Equal(2, form.MainFormDataGridView.RowCount);
+			});
+		}
+
+		[Fact]
+		public void VersionShowsTheAssemblysVersion()
+		{
+			Ui.Run(() =>
+			{
+				mainForm form = Ui.Start();
+				Ui.OnMessage();
+				Ui.Menu(form, "バージョンToolStripMenuItem1");
+				Assert.Equal("1.0.0", Ui.Messages.Single());
+			});
+		}
 	}
 }

@@ -16,7 +16,14 @@ namespace CustomerManager.Tests
 	/// </summary>
 	public static class Ui
 	{
-		[ThreadStatic] static Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> expected;
+		[ThreadStatic] static Queue<Expectation> expected;
+
+		class Expectation
+		{
+			public Func<Form, bool> Match;
+			public Func<Form, bool> Ready;
+			public Action<Form> Act;
+		}
 		[ThreadStatic] static HashSet<Form> seen;
 		[ThreadStatic] public static List<string> Messages;
 		[ThreadStatic] static List<string> unexpected;
@@ -48,7 +55,7 @@ namespace CustomerManager.Tests
 			{
 				work.Add(() =>
 				{
-					expected = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+					expected = new Queue<Expectation>();
 					seen = new HashSet<Form>();
 					Messages = new List<string>();
 					unexpected = new List<string>();
@@ -108,11 +115,11 @@ namespace CustomerManager.Tests
 		}
 
 		/// <summary>
-		/// The next dialog is a T; act on it (and close it) when it is shown.
+		/// The next dialog is a T; act on it (and close it) when it is shown, and ready if asked.
 		/// </summary>
-		public static void On<T>(Action<T> act) where T : Form
+		public static void On<T>(Action<T> act, Func<T, bool> ready = null) where T : Form
 		{
-			Expect(f => f is T, f => act((T)f));
+			Expect(f => f is T, f => act((T)f), f => ready == null || ready((T)f));
 		}
 
 		/// <summary>
@@ -138,6 +145,9 @@ namespace CustomerManager.Tests
 				name.Text = path;
 				Button ok = FindAll<Button>(f).First(b => b.Text == "Open" || b.Text == "Save" || b.Text == "開く" || b.Text == "保存");
 				ok.PerformClick();
+				// A name the program refused leaves the dialog open for the next answer.
+				if (f.DialogResult == DialogResult.None)
+					seen.Remove(f);
 			});
 		}
 
@@ -154,9 +164,9 @@ namespace CustomerManager.Tests
 			});
 		}
 
-		static void Expect(Func<Form, bool> match, Action<Form> act)
+		static void Expect(Func<Form, bool> match, Action<Form> act, Func<Form, bool> ready = null)
 		{
-			expected.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(match, act));
+			expected.Enqueue(new Expectation { Match = match, Act = act, Ready = ready ?? (f => true) });
 		}
 
 		static IEnumerable<FolderBrowserDialog> OpenFolderDialogs()
@@ -170,16 +180,17 @@ namespace CustomerManager.Tests
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 			{
-				if (Environment.GetEnvironmentVariable("UIDEBUG") != null) Console.WriteLine("DBG " + form.GetType().Name + " vis=" + form.Visible + " modal=" + form.Modal + " seen=" + seen.Contains(form));
 				if (!form.Visible || !form.Modal || seen.Contains(form))
+					continue;
+				if (expected.Count > 0 && expected.Peek().Match(form) && !expected.Peek().Ready(form))
 					continue;
 				seen.Add(form);
 				Form f = form;
 				f.BeginInvoke((MethodInvoker)(() =>
 				{
-					if (expected.Count > 0 && expected.Peek().Key(f))
+					if (expected.Count > 0 && expected.Peek().Match(f))
 					{
-						Action<Form> act = expected.Dequeue().Value;
+						Action<Form> act = expected.Dequeue().Act;
 						try
 						{
 							act(f);
