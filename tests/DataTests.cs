@@ -116,7 +116,16 @@ namespace CustomerManager.Tests
 				Ui.OnFolder(other);
 				Ui.OnMessage();
 				Ui.Menu(form, "新規データ作成ToolStripMenuItem1");
-				Assert.Equal("空のフォルダを指定してください。", Ui.Messages.Single());
+				Ui.OnFolder(other);
+				Ui.OnMessage();
+				Ui.Menu(form, "名前をつけて保存ToolStripMenuItem");
+				Assert.Equal(new[] { "空のフォルダを指定してください。", "空のフォルダを指定してください。" }, Ui.Messages);
+
+				string copy = Ui.NewHome();
+				Ui.OnFolder(copy);
+				Ui.Menu(form, "名前をつけて保存ToolStripMenuItem");
+				Assert.True(File.Exists(copy + "/maindata.xml"));
+				Assert.True(Directory.Exists(copy + "/table"));
 			});
 		}
 	}
