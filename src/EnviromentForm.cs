@@ -166,7 +166,6 @@ namespace CustomerManager
 			// 
 			// listBox1
 			// 
-			this.listBox1.ItemHeight = 12;
 			this.listBox1.Location = new Point(8, 18);
 			this.listBox1.Name = "listBox1";
 			this.listBox1.Size = new Size(150, 232);
@@ -208,7 +207,6 @@ namespace CustomerManager
 			// 
 			// listBox2
 			// 
-			this.listBox2.ItemHeight = 12;
 			this.listBox2.Location = new Point(8, 18);
 			this.listBox2.Name = "listBox2";
 			this.listBox2.Size = new Size(150, 232);

@@ -900,14 +900,12 @@ namespace CustomerManager
             // 
             // listBox1
             // 
-            this.listBox1.ItemHeight = 12;
             this.listBox1.Name = "listBox1";
             this.listBox1.Size = new System.Drawing.Size(120, 88);
             this.listBox1.Visible = false;
             // 
             // listBox2
             // 
-            this.listBox2.ItemHeight = 12;
             this.listBox2.Items.AddRange(new object[] {"", "男", "女"});
             this.listBox2.Name = "listBox2";
             this.listBox2.Size = new System.Drawing.Size(60, 40);
