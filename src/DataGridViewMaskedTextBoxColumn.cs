@@ -25,6 +25,9 @@ namespace CustomerManager
 
 	public class DataGridViewMaskedTextBoxCell : DataGridViewTextBoxCell
 	{
+		// The text of the edit whose editing control was last taken away.
+		string detachedText;
+
 		public override Type EditType
 		{
 			get { return typeof(DataGridViewMaskedTextBoxEditingControl); }
@@ -41,6 +44,26 @@ namespace CustomerManager
 			DataGridViewMaskedTextBoxColumn column = OwningColumn as DataGridViewMaskedTextBoxColumn;
 			control.Mask = column == null || column.Mask == null ? "" : column.Mask;
 			control.Text = initialFormattedValue == null ? "" : initialFormattedValue.ToString();
+			detachedText = null;
+		}
+
+		public override void DetachEditingControl()
+		{
+			Control control = DataGridView == null ? null : DataGridView.EditingControl;
+			detachedText = control == null ? null : control.Text;
+			base.DetachEditingControl();
+		}
+
+		/// <summary>
+		/// Mono still commits an edit that a CellValidating handler has cancelled with CancelEdit,
+		/// which takes the editing control away first; that edit's text is not set. (Setting a
+		/// value that the cell already holds changes nothing either way.)
+		/// </summary>
+		protected override bool SetValue(int rowIndex, object value)
+		{
+			bool cancelled = detachedText != null && value != null && value.ToString() == detachedText;
+			detachedText = null;
+			return !cancelled && base.SetValue(rowIndex, value);
 		}
 	}
 

@@ -31,6 +31,14 @@ namespace CustomerManager.Tests
 				DateTimePicker picker = Ui.Find<DateTimePicker>(form, "dateTimePicker1");
 				Assert.Equal(new DateTime(1985, 4, 12), picker.Value.Date);
 
+				// An unparsable date is reverted.
+				grid.CurrentCell = grid["誕生日", 0];
+				grid.BeginEdit(true);
+				((MaskedTextBox)grid.EditingControl).Text = "1985/13/45";
+				grid.CurrentCell = grid["名前", 0];
+				Assert.Equal("1985/04/12", grid["誕生日", 0].Value);
+				Assert.Equal("1985/04/12", line.Birthday);
+
 				grid.CurrentCell = grid["誕生日", 0];
 				Assert.True(picker.Visible);
 				picker.Value = new DateTime(1990, 1, 2);
