@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Xunit;
@@ -53,6 +54,16 @@ namespace CustomerManager.Tests
 			Assert.Equal("<a>顧客</a>", File.ReadAllText(back));
 			Assert.Throws<CryptographicException>(() => Enviroment.DecryptFileLicense(encrypted, dir + "/x.xml", "1-WRONG-KEY"));
 			Assert.False(File.Exists(dir + "/x.xml"));
+			// A plain file is no encrypted one.
+			Assert.Throws<CryptographicException>(() => Enviroment.DecryptFile(plain, dir + "/x.xml"));
+		}
+
+		[Fact]
+		public void DisplayIndexesComeInAscendingOrder()
+		{
+			Enviroment envi = new Enviroment { DisplayMemocolindex = 0, DisplayKokyakcolindex = 12 };
+			Assert.Equal(new[] { "メモ", "名前", "ふりがな" }, envi.GetDisplayindexSortAssending().Keys.Take(3));
+			Assert.Equal(Enumerable.Range(0, 19).ToArray(), envi.GetDisplayindexSortAssending().Values.OrderBy(v => v).ToArray());
 		}
 	}
 }
