@@ -115,10 +115,11 @@ namespace CustomerManager
 				};
 				history.Add(entry);
 				DateTime date;
-				if (newest == null || (DateTime.TryParse(entry.Datestring, out date) && date >= newestDate))
+				bool dated = DateTime.TryParse(entry.Datestring, out date);
+				if (newest == null || (dated && date >= newestDate))
 				{
 					newest = entry;
-					DateTime.TryParse(entry.Datestring, out newestDate);
+					newestDate = date;
 				}
 			}
 			try

@@ -76,13 +76,13 @@ namespace CustomerManager
 				MessageBox.Show("郵便番号は数字で入力してください。");
 				return;
 			}
-			DateTime birthday;
+			DateTime birthday = DateTime.MinValue;
 			if (birthdayTextBox.Text != "" && !DateTime.TryParse(birthdayTextBox.Text, out birthday))
 			{
 				MessageBox.Show("誕生日は日付で入力してください。");
 				return;
 			}
-			string birthdayText = birthdayTextBox.Text == "" ? "" : DateTime.Parse(birthdayTextBox.Text).ToShortDateString();
+			string birthdayText = birthdayTextBox.Text == "" ? "" : birthday.ToShortDateString();
 
 			DataGridViewEx grid = _mf.MainFormDataGridView;
 			Dictionary<string, LineDataClass> dic = (Dictionary<string, LineDataClass>)grid.Tag;

@@ -27,13 +27,18 @@ namespace CustomerManager
 			_ini = ini;
 			checkBox1.Checked = envi.OshiraseIsbeforetaioudate;
 			comboBox1.SelectedIndex = Math.Max(0, comboBox1.Items.IndexOf(envi.OshiraseBeforedatelate));
-			numericUpDown1.Value = Math.Max(numericUpDown1.Minimum, Math.Min(numericUpDown1.Maximum, envi.OshiraseBeforeKaisuu));
-			numericUpDown2.Value = Math.Max(numericUpDown2.Minimum, Math.Min(numericUpDown2.Maximum, envi.OshiraseBeforeKaisuuMax));
+			SetClamped(numericUpDown1, envi.OshiraseBeforeKaisuu);
+			SetClamped(numericUpDown2, envi.OshiraseBeforeKaisuuMax);
 			checkBox2.Checked = envi.OshiraseIsbirthday;
-			numericUpDown3.Value = Math.Max(numericUpDown3.Minimum, Math.Min(numericUpDown3.Maximum, envi.OshiraseBirthdaylate));
-			numericUpDown4.Value = Math.Max(numericUpDown4.Minimum, Math.Min(numericUpDown4.Maximum, envi.OshiraseBirthdayKaisuu));
-			numericUpDown5.Value = Math.Max(numericUpDown5.Minimum, Math.Min(numericUpDown5.Maximum, envi.OshiraseBirthdayKaisuuMax));
+			SetClamped(numericUpDown3, envi.OshiraseBirthdaylate);
+			SetClamped(numericUpDown4, envi.OshiraseBirthdayKaisuu);
+			SetClamped(numericUpDown5, envi.OshiraseBirthdayKaisuuMax);
 			comboBox2.SelectedIndex = Math.Max(0, comboBox2.Items.IndexOf(envi.OshiraseBirthdayBefore));
+		}
+
+		static void SetClamped(NumericUpDown box, int value)
+		{
+			box.Value = Math.Max(box.Minimum, Math.Min(box.Maximum, value));
 		}
 
 		private void button1_Click(object sender, EventArgs e)
