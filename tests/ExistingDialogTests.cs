@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -37,7 +38,14 @@ namespace CustomerManager.Tests
 			{
 				Assert.Contains("PDF", Ui.Find<ComboBox>(p, "printerComboBox").Items.Cast<string>());
 				Assert.Equal("A4", Ui.Find<TextBox>(p, "papersizeTextBox").Text);
-				Ui.On<PrintPreviewDialog>(d => { d.Document.Print(); d.Close(); });
+				// Mono's preview window has no working print button, and its first paint leaves the
+				// document on a preview controller; Windows' button prints through the standard one.
+				Ui.On<PrintPreviewDialog>(d =>
+				{
+					d.Document.PrintController = new StandardPrintController();
+					d.Document.Print();
+					d.Close();
+				});
 				Ui.Click(p, "button1");
 			});
 			Ui.Menu(form, menu);
@@ -245,7 +253,7 @@ namespace CustomerManager.Tests
 					Ui.OnMessage();
 					typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 						.Invoke(links, new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, dropped), 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link) });
-					Assert.Equal(1, links.Items.Count);
+					Assert.Single(links.Items);
 					buttons.Single(b => b.Text == "保存(&S)").PerformClick();
 				});
 				Ui.ClickCell(form.MainFormDataGridView, "関連資料", 0);
