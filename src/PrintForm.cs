@@ -614,6 +614,23 @@ namespace CustomerManager
                     // ウィンドウの位置を画面の中央にする
                     ppd.StartPosition = FormStartPosition.CenterParent;
 
+                    // Mono's preview window has a print button (the toolbar's first) that does
+                    // nothing; here it prints the document as the Windows button does.
+                    foreach (Control c in ppd.Controls)
+                    {
+                        if (c is ToolBar)
+                        {
+                            ((ToolBar)c).ButtonClick += (s, ev) =>
+                            {
+                                if (ev.Button == ((ToolBar)c).Buttons[0])
+                                {
+                                    pd.PrintController = new StandardPrintController();
+                                    pd.Print();
+                                }
+                            };
+                        }
+                    }
+
                     // プレビュー表示
                     ppd.ShowDialog();
                 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -38,12 +37,12 @@ namespace CustomerManager.Tests
 			{
 				Assert.Contains("PDF", Ui.Find<ComboBox>(p, "printerComboBox").Items.Cast<string>());
 				Assert.Equal("A4", Ui.Find<TextBox>(p, "papersizeTextBox").Text);
-				// Mono's preview window has no working print button, and its first paint leaves the
-				// document on a preview controller; Windows' button prints through the standard one.
+				// The preview window's print button, as the user presses it.
 				Ui.On<PrintPreviewDialog>(d =>
 				{
-					d.Document.PrintController = new StandardPrintController();
-					d.Document.Print();
+					ToolBar bar = Ui.FindAll<ToolBar>(d).Single();
+					typeof(ToolBar).GetMethod("OnButtonClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[0]) });
 					d.Close();
 				});
 				Ui.Click(p, "button1");
