@@ -618,11 +618,12 @@ namespace CustomerManager
                     // nothing; here it prints the document as the Windows button does.
                     foreach (Control c in ppd.Controls)
                     {
-                        if (c is ToolBar)
+                        ToolBar bar = c as ToolBar;
+                        if (bar != null)
                         {
-                            ((ToolBar)c).ButtonClick += (s, ev) =>
+                            bar.ButtonClick += (s, ev) =>
                             {
-                                if (ev.Button == ((ToolBar)c).Buttons[0])
+                                if (ev.Button == bar.Buttons[0])
                                 {
                                     pd.PrintController = new StandardPrintController();
                                     pd.Print();
