@@ -1,4 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace CustomerManager
@@ -92,6 +97,33 @@ namespace CustomerManager
                 return base.ProcessDataGridViewKey(e);
             }
 
+        }
+
+        public override void Sort(DataGridViewColumn dataGridViewColumn, ListSortDirection direction)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                base.Sort(dataGridViewColumn, direction);
+                return;
+            }
+            // Mono's Sort(column, direction) compares with a comparer of its own, never raises
+            // SortCompare and moves rows that compare equal (the last, entry row among them), so
+            // under Mono the rows are sorted again through SortCompare, as on Windows, with rows
+            // that compare equal kept in the order they had before.
+            Dictionary<DataGridViewRow, int> before = this.Rows.Cast<DataGridViewRow>().Select((row, index) => new { row, index }).ToDictionary(r => r.row, r => r.index);
+            base.Sort(dataGridViewColumn, direction);
+            int sign = direction == ListSortDirection.Ascending ? 1 : -1;
+            IComparer comparer = Comparer<DataGridViewRow>.Create((row1, row2) =>
+            {
+                object value1 = row1.Cells[dataGridViewColumn.Index].Value;
+                object value2 = row2.Cells[dataGridViewColumn.Index].Value;
+                DataGridViewSortCompareEventArgs e = new DataGridViewSortCompareEventArgs(dataGridViewColumn, value1, value2, before[row1], before[row2]);
+                this.OnSortCompare(e);
+                int result = sign * (e.Handled ? e.SortResult : Comparer.Default.Compare(value1, value2));
+                return result != 0 ? result : before[row1] - before[row2];
+            });
+            typeof(DataGridViewRowCollection).GetMethod("Sort", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this.Rows, new object[] { comparer });
+            this.Invalidate();
         }
 
         public  void RowsAdd()

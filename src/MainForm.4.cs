@@ -58,10 +58,7 @@ namespace CustomerManager
                         MessageBox.Show("別のフォルダへ保存してください。\r\n" + ex.Message);
                         return;
                     }
-                    // The save writes to envi.SavePath, the source folder, not the chosen folder.
-                    // It runs after the copy, so the copy holds the files as they were on disk
-                    // before this save.
-                    SaveData(envi.SavePath + drw.Maindatafilename);
+                    SaveData(fbd.SelectedPath + drw.Maindatafilename);
                     isSaved = true;
                     SetOshirase();
                 }
@@ -1076,13 +1073,13 @@ namespace CustomerManager
             // Assigning the node that is already selected raises no selection event, so the search
             // is run directly in that case. Otherwise the change of selection is left to the
             // tree's own handler.
-            if (this.treeView1.SelectedNode == this.treeView1.TopNode)
+            if (this.treeView1.SelectedNode == this.treeView1.Nodes[0])
             {
                 searchButton1_Click(sender, e);
             }
             else
             {
-                this.treeView1.SelectedNode = this.treeView1.TopNode;
+                this.treeView1.SelectedNode = this.treeView1.Nodes[0];
             }
         }
 

@@ -174,9 +174,7 @@ namespace CustomerManager
                     return;
                 }
 
-                // Count > 100 lets an add through at exactly 100 entries, so the list can reach
-                // 101.
-                if (listbox.Items.Count > 100)
+                if (listbox.Items.Count >= 100)
                 {
                     MessageBox.Show("登録件数は100個までです。");
                     return;

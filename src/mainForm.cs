@@ -222,8 +222,9 @@ namespace CustomerManager
 		void ToolStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
 		{
 			// Pending grid edits are committed and overlays closed before any toolbar command
-			// runs.
+			// runs. Mono's Validate() does nothing, so the grid's edit is also ended directly.
 			Validate();
+			dataGridView1.EndEdit();
 			dateTimePicker1.Visible = false;
 			pictureBox1.Visible = false;
 			listBox1.Visible = false;

@@ -24,6 +24,11 @@ namespace CustomerManager.Tests
 				string home = Ui.NewHome();
 				mainForm form = Ui.Start(home);
 				DataGridViewEx grid = form.MainFormDataGridView;
+				// 編集 on the blank entry row is refused.
+				Ui.OnMessage();
+				Ui.Click(form, "editButton");
+				Assert.Equal("新規の行以外を選択してください。", Ui.Messages.Single());
+
 				Ui.On<MainDataForm>(f => { Fill(f, "山田太郎", "やまだたろう", "要注意", "1000001"); Ui.Click(f, "button1"); });
 				Ui.Click(form, "newButton");
 				Assert.Equal(2, grid.RowCount);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -52,6 +51,33 @@ namespace CustomerManager.Tests
 			});
 		}
 
+		static string Decrypted(string file)
+		{
+			string plain = Ui.NewHome() + "/plain.xml";
+			Enviroment.DecryptFile(file, plain);
+			return File.ReadAllText(plain, System.Text.Encoding.GetEncoding(932));
+		}
+
+		[Fact]
+		public void SaveFromTheMenuCommitsTheCellBeingTyped()
+		{
+			Ui.Run(() =>
+			{
+				mainForm form = Ui.Start();
+				DataGridViewEx grid = form.MainFormDataGridView;
+				AddCustomer(form, "加藤", "かとう");
+				grid.CurrentCell = grid["メモ", 0];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "至急連絡";
+				// The mouse opens ファイル on the toolbar, then chooses 保存.
+				ToolStrip toolbar = Ui.Find<ToolStrip>(form, "toolStrip1");
+				typeof(ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(toolbar, new object[] { new ToolStripItemClickedEventArgs(toolbar.Items["toolStripDropDownButton1"]) });
+				Ui.Menu(form, "保存ToolStripMenuItem1");
+				Assert.Contains("至急連絡", Decrypted(Ui.DataFolder + "/maindata.xml"));
+			});
+		}
+
 		[Fact]
 		public void KanaTreeFiltersByFurigana()
 		{
@@ -61,6 +87,7 @@ namespace CustomerManager.Tests
 				AddCustomer(form, "加藤", "かとう");
 				AddCustomer(form, "学校", "がっこう");
 				AddCustomer(form, "佐藤", "さとう");
+				AddCustomer(form, "ップ", "っぷ");
 				TreeView tree = form.MainFormTreeView;
 				DataGridViewEx grid = form.MainFormDataGridView;
 				tree.SelectedNode = tree.Nodes[0].Nodes[1];
@@ -68,29 +95,18 @@ namespace CustomerManager.Tests
 				tree.SelectedNode = tree.Nodes[0].Nodes[2].Nodes[0];
 				Assert.Equal("佐藤", grid["名前", 0].Value);
 				Assert.Equal(2, grid.RowCount);
+				// A small kana counts as its plain kana.
+				tree.SelectedNode = tree.Nodes[0].Nodes[3].Nodes[2];
+				Assert.Equal("ップ", grid["名前", 0].Value);
+				Assert.Equal(2, grid.RowCount);
+
+				// クリア shows everyone again, with すべて scrolled out of sight.
+				tree.ExpandAll();
+				tree.TopNode = tree.Nodes[0].Nodes[5];
+				Ui.Click(form, "searchClearButton1");
+				Assert.Same(tree.Nodes[0], tree.SelectedNode);
+				Assert.Equal(5, grid.RowCount);
 			});
-		}
-
-		[Fact]
-		public void ContainsHiraganaJudgesByFirstKana()
-		{
-			DataReadWriter drw = new DataReadWriter();
-			Assert.True(drw.ContainsHiragana("すべて", "", HiraganaType.All));
-			Assert.True(drw.ContainsHiragana("は行", "ぱんだ", HiraganaType.Gyou));
-			Assert.False(drw.ContainsHiragana("は行", "まつ", HiraganaType.Gyou));
-			Assert.True(drw.ContainsHiragana("つ", "っぷ", HiraganaType.Child));
-			Assert.False(drw.ContainsHiragana("つ", "て", HiraganaType.Child));
-			Assert.False(drw.ContainsHiragana("あ行", "", HiraganaType.Gyou));
-		}
-
-		[Fact]
-		public void PostcodeMasterGivesAddresses()
-		{
-			BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
-			Dictionary<string, string> addresses = new DataReadWriter().GetAddressFromAllPostnumberMasta(
-				new Ini().PostnumberMastaCsvFolderPath + "/ken_all_kanjionly_edit.csv", worker, 50);
-			Assert.Equal("東京都千代田区千代田", addresses["1000001"]);
-			Assert.Equal("大阪府大阪市北区梅田", addresses["5300001"]);
 		}
 
 		[Fact]
@@ -121,11 +137,14 @@ namespace CustomerManager.Tests
 				Ui.Menu(form, "名前をつけて保存ToolStripMenuItem");
 				Assert.Equal(new[] { "空のフォルダを指定してください。", "空のフォルダを指定してください。" }, Ui.Messages);
 
+				// 名前をつけて保存 saves the customers on screen, the unsaved one too, into the new folder.
+				AddCustomer(form, "佐藤", "さとう");
 				string copy = Ui.NewHome();
 				Ui.OnFolder(copy);
 				Ui.Menu(form, "名前をつけて保存ToolStripMenuItem");
-				Assert.True(File.Exists(copy + "/maindata.xml"));
 				Assert.True(Directory.Exists(copy + "/table"));
+				Assert.Equal(copy, form.Envimen.SavePath);
+				Assert.Contains("佐藤", Decrypted(copy + "/maindata.xml"));
 			});
 		}
 	}

@@ -226,6 +226,33 @@ namespace CustomerManager.Tests
 		}
 
 		[Fact]
+		public void HeaderSortComparesCountsAsNumbersAndKeepsTheEntryRowLast()
+		{
+			Ui.Run(() =>
+			{
+				mainForm form = Ui.Start();
+				DataGridViewEx grid = form.MainFormDataGridView;
+				foreach (string count in new[] { "10", "2", "9", "" })
+					grid["対応回数", DataTests.AddCustomer(form, "顧客" + count, "こきゃく")].Value = count;
+				// The header clicked twice: ascending, then descending.
+				for (int i = 0; i < 2; i++)
+					typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(grid.Columns["対応回数"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+				Assert.Equal(SortOrder.Descending, grid.Columns["対応回数"].HeaderCell.SortGlyphDirection);
+				Assert.Equal(new[] { "顧客10", "顧客9", "顧客2", "顧客" }, Names(form));
+				Assert.Null(grid["名前", 4].Value);
+
+				string csv = Ui.NewHome() + "/export.csv";
+				Ui.OnFile(csv);
+				Ui.OnMessage();
+				Ui.Menu(form, "エクスポートToolStripMenuItem");
+				string[] lines = File.ReadAllLines(csv, Encoding.GetEncoding(932));
+				Assert.Equal(5, lines.Length);
+				Assert.All(lines.Skip(1), l => Assert.Contains("こきゃく", l));
+			});
+		}
+
+		[Fact]
 		public void RelatedDocumentsAreAddedRemovedAndKept()
 		{
 			Ui.Run(() =>

@@ -60,6 +60,34 @@ namespace CustomerManager.Tests
 		}
 
 		[Fact]
+		public void TablesRefuseAnEntryPastOneHundred()
+		{
+			Ui.Run(() =>
+			{
+				mainForm form = Ui.Start();
+				ListBox statuses = null;
+				Ui.On<EnviromentForm>(f =>
+				{
+					statuses = Ui.Find<ListBox>(f, "listBox1");
+					while (statuses.Items.Count < 100)
+						statuses.Items.Add("状態" + statuses.Items.Count);
+					Ui.On<TableEditForm>(t =>
+					{
+						Ui.FindAll<TextBox>(t).Single().Text = "見込み";
+						Ui.OnMessage();
+						Ui.Click(t, "button1");
+						t.Close();
+					});
+					Ui.Click(f, "sutatusNewButton");
+					f.Close();
+				});
+				Ui.Menu(form, "テーブルステータス対応者設定ToolStripMenuItem");
+				Assert.Equal("登録件数は100個までです。", Ui.Messages.Single());
+				Assert.Equal(100, statuses.Items.Count);
+			});
+		}
+
+		[Fact]
 		public void ReminderLightsForYesterdaysContactAndFollowsItsSettings()
 		{
 			Ui.Run(() =>
@@ -71,8 +99,11 @@ namespace CustomerManager.Tests
 				DataTests.AddCustomer(form, "佐藤", "さとう");
 				grid["最新対応日", 0].Value = DateTime.Now.AddDays(-1).ToShortDateString();
 				grid["対応回数", 0].Value = "1";
-				grid["誕生日", 1].Value = DateTime.Now.AddDays(5).ToShortDateString().Replace(DateTime.Now.AddDays(5).Year.ToString(), "1980");
-				grid["対応回数", 1].Value = "1";
+				// The program compares with this year's birthday, so the lead shrinks to the days
+				// left in the year; a count of 0 keeps the birthday out until the range takes it in.
+				int lead = Math.Min(5, (new DateTime(DateTime.Today.Year, 12, 31) - DateTime.Today).Days);
+				grid["誕生日", 1].Value = DateTime.Today.AddDays(lead).ToShortDateString().Replace(DateTime.Today.Year.ToString(), "1980");
+				grid["対応回数", 1].Value = "0";
 				Ui.Menu(form, "保存ToolStripMenuItem1");
 				form.Close();
 
@@ -87,11 +118,13 @@ namespace CustomerManager.Tests
 				Assert.Equal(2, grid.RowCount);
 				Assert.Equal("加藤", grid["名前", 0].Value);
 
-				// The follow-up reminder off and the birthday one 5 days ahead: the birthday lights it.
+				// The follow-up reminder off and the birthday one ahead by the lead, from 0 contacts:
+				// the birthday lights it.
 				Ui.On<OshiraseForm>(f =>
 				{
 					Ui.Find<CheckBox>(f, "checkBox1").Checked = false;
-					Ui.Find<NumericUpDown>(f, "numericUpDown3").Value = 5;
+					Ui.Find<NumericUpDown>(f, "numericUpDown3").Value = lead;
+					Ui.Find<NumericUpDown>(f, "numericUpDown4").Value = 0;
 					Ui.Click(f, "OK");
 				});
 				Ui.Menu(form, "お知らせ設定ToolStripMenuItem1");

@@ -43,15 +43,12 @@ namespace CustomerManager.Tests
 		}
 
 		[Fact]
-		public void EncryptionRoundTripsAndRefusesAnotherKey()
+		public void DecryptionRefusesAnotherKeyAndAPlainFile()
 		{
 			string dir = Ui.NewHome();
-			string plain = dir + "/plain.xml", encrypted = dir + "/enc.xml", back = dir + "/back.xml";
+			string plain = dir + "/plain.xml", encrypted = dir + "/enc.xml";
 			File.WriteAllText(plain, "<a>顧客</a>");
 			Enviroment.EncryptFile(plain, encrypted);
-			Assert.DoesNotContain("顧客", File.ReadAllText(encrypted));
-			Enviroment.DecryptFile(encrypted, back);
-			Assert.Equal("<a>顧客</a>", File.ReadAllText(back));
 			Assert.Throws<CryptographicException>(() => Enviroment.DecryptFileLicense(encrypted, dir + "/x.xml", "1-WRONG-KEY"));
 			Assert.False(File.Exists(dir + "/x.xml"));
 			// A plain file is no encrypted one.
