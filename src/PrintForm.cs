@@ -749,7 +749,7 @@ namespace CustomerManager
             pagecount++;
 
             // GraphicsUnitをミリメートルに設定
-            e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+            SetMillimeterPage(e.Graphics, sender);
             // HighQuality
             e.Graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
 
@@ -955,7 +955,7 @@ namespace CustomerManager
             pagecount++;
 
             // GraphicsUnitをミリメートルに設定
-            e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+            SetMillimeterPage(e.Graphics, sender);
             // HighQuality
             e.Graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
 
@@ -1150,7 +1150,7 @@ namespace CustomerManager
             pagecount++;
 
             // GraphicsUnitをミリメートルに設定
-            e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+            SetMillimeterPage(e.Graphics, sender);
             // HighQuality
             e.Graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
 
@@ -1188,8 +1188,8 @@ namespace CustomerManager
             {
                 keisyouStr = keisyouComboBox.Text;
             }));
-            using (Font fontNormal = new Font("ＭＳ ゴシック", 3.4f, FontStyle.Regular, GraphicsUnit.Millimeter))
-            using (Font fontTitle = new Font("ＭＳ ゴシック", 6.0f, FontStyle.Regular, GraphicsUnit.Millimeter))
+            using (Font fontNormal = new Font("ＭＳ ゴシック", 3.4f, FontStyle.Regular, MillimeterFontUnit))
+            using (Font fontTitle = new Font("ＭＳ ゴシック", 6.0f, FontStyle.Regular, MillimeterFontUnit))
             using (Pen pen = new Pen(Color.Black, 0.1f))
             {
 
@@ -1314,10 +1314,11 @@ namespace CustomerManager
                     
                     // ページ内に収まらなくなったとき改ページする
                     double boader;
-                    // PageBounds is in hundredths of an inch, and this expression is computed in
-                    // int before the × 25.4. For a landscape A4 height of 827, (827 − 24 − 8) /
-                    // 100 = 7, which gives 177.8 mm.
-                    boader = ((e.PageBounds.Height - 24 - tate) / 100 * 25.4);
+                    // The page's height is in hundredths of an inch, and this expression is
+                    // computed in int before the × 25.4. For a landscape A4 height of 827, (827 −
+                    // 24 − 8) / 100 = 7, which gives 177.8 mm. It is taken from the paper, turned
+                    // for landscape, because Mono gives a landscape page's PageBounds in portrait.
+                    boader = (((e.PageSettings.Landscape ? e.PageSettings.PaperSize.Width : e.PageSettings.PaperSize.Height) - 24 - tate) / 100 * 25.4);
                     // The page ends when the next row, at its current height, would pass the
                     // bottom limit once the offsets and title area are taken into account. The
                     // check runs after a row is drawn, so every page holds at least one row.
@@ -1443,6 +1444,30 @@ namespace CustomerManager
         }
 
         /// <summary>
+        /// The unit of the fonts that SetMillimeterPage makes millimetres.
+        /// </summary>
+        private static readonly GraphicsUnit MillimeterFontUnit = Type.GetType("Mono.Runtime") == null ? GraphicsUnit.Millimeter : GraphicsUnit.World;
+
+        /// <summary>
+        /// Makes a unit of the page, and of a font in MillimeterFontUnit, one millimetre.
+        /// Mono's libgdiplus does not apply the page unit to text, which it places in the
+        /// device's own units (a printer's points, a screen's or preview's pixels), so under Mono
+        /// the page takes the device's unit, a scale transform makes it a millimetre, and the
+        /// fonts are sized in world units, which the transform scales as it does the lines.
+        /// </summary>
+        private static void SetMillimeterPage(Graphics g, object sender)
+        {
+            g.PageUnit = GraphicsUnit.Millimeter;
+            if (Type.GetType("Mono.Runtime") == null)
+                return;
+            PrintDocument document = sender as PrintDocument;
+            bool printer = document != null && !document.PrintController.IsPreview;
+            g.PageUnit = printer ? GraphicsUnit.Point : GraphicsUnit.Pixel;
+            g.ResetTransform();
+            g.ScaleTransform((printer ? 72 : g.DpiX) / 25.4f, (printer ? 72 : g.DpiY) / 25.4f);
+        }
+
+        /// <summary>
         /// 文字の大きさを指定したエリア内に納まるようにして返す
         /// </summary>
         /// <param name="g">描画位置</param>
@@ -1456,7 +1481,7 @@ namespace CustomerManager
         {
             // The 3.4 mm size matches fontNormal in the table, so text that fits keeps the normal
             // size.
-            Font f = new Font("ＭＳ ゴシック", 3.4f, FontStyle.Regular, GraphicsUnit.Millimeter);
+            Font f = new Font("ＭＳ ゴシック", 3.4f, FontStyle.Regular, MillimeterFontUnit);
             sizef = new SizeF();
 
             // The size drops by 0.1 mm from 3.4 mm until the measured text fits both the width and
@@ -1464,7 +1489,7 @@ namespace CustomerManager
             // its size even though it does not fit the box.
             for (float fontSize = 3.4f; fontSize >= 0.1; fontSize -= 0.1f)
             {
-                f = new Font("ＭＳ ゴシック", fontSize, FontStyle.Regular, GraphicsUnit.Millimeter);
+                f = new Font("ＭＳ ゴシック", fontSize, FontStyle.Regular, MillimeterFontUnit);
                 sizef = g.MeasureString(text, f);
 
                 if(width >= sizef.Width && height >= sizef.Height) return f;

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Drawing;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -28,7 +30,7 @@ namespace CustomerManager.Tests
 			return form;
 		}
 
-		static string PrintToPdf(mainForm form, string menu)
+		static string PrintToPdf(mainForm form, string menu, string options = "")
 		{
 			string pdfFolder = "/root/PDF";
 			Directory.CreateDirectory(pdfFolder);
@@ -54,7 +56,7 @@ namespace CustomerManager.Tests
 				if (pdf != null)
 				{
 					Thread.Sleep(500);
-					Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+					Process p = Process.Start(new ProcessStartInfo("pdftotext", options + " \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
 					string text = p.StandardOutput.ReadToEnd();
 					p.WaitForExit();
 					return text;
@@ -70,10 +72,16 @@ namespace CustomerManager.Tests
 			Ui.Run(() =>
 			{
 				mainForm form = StartWithCustomers();
-				string text = PrintToPdf(form, "一覧印刷ToolStripMenuItem1");
+				string text = PrintToPdf(form, "一覧印刷ToolStripMenuItem1", "-bbox");
 				Assert.Contains("加藤太郎", text);
 				Assert.Contains("さとうはなこ", text);
 				Assert.Contains("大阪府大阪市北区梅田2-2", text);
+				// Where the code draws them (1 mm is 2.83 points): the title 120 mm from the left,
+				// a name 37 mm from the left and 24 mm down.
+				Dictionary<string, PointF> words = Words(text);
+				Assert.InRange(words["顧客一覧"].X, 335, 345);
+				Assert.InRange(words["加藤太郎"].X, 100, 110);
+				Assert.InRange(words["加藤太郎"].Y, 66, 76);
 			});
 		}
 
@@ -83,14 +91,33 @@ namespace CustomerManager.Tests
 			Ui.Run(() =>
 			{
 				mainForm form = StartWithCustomers();
-				foreach (string menu in new[] { "面2列5段ToolStripMenuItem1", "面2列6段ToolStripMenuItem1" })
+				for (int i = 3; i <= 10; i++)
+					DataTests.AddCustomer(form, "顧客" + i, "こきゃく");
+				string ten = PrintToPdf(form, "面2列5段ToolStripMenuItem1", "-bbox");
+				foreach (string text in new[] { ten, PrintToPdf(form, "面2列6段ToolStripMenuItem1") })
 				{
-					string text = PrintToPdf(form, menu);
 					Assert.Contains("加藤太郎", text);
 					Assert.Contains("530-0001", text);
 					Assert.Contains("東京都千代田区千代田1-1", text);
 				}
+				// On the 10 label sheet, the second column lies right of the page's middle and the
+				// fifth row in its lower part.
+				Dictionary<string, PointF> words = Words(ten);
+				Assert.True(words["佐藤花子"].X > 298);
+				Assert.True(words["顧客9"].Y > 421);
 			});
+		}
+
+		/// <summary>
+		/// The top-left corner, in points from the page's, of each word of pdftotext -bbox.
+		/// </summary>
+		static Dictionary<string, PointF> Words(string bbox)
+		{
+			Dictionary<string, PointF> words = new Dictionary<string, PointF>();
+			foreach (Match m in Regex.Matches(bbox, "<word xMin=\"([0-9.]+)\" yMin=\"([0-9.]+)\"[^>]*>([^<]*)</word>"))
+				if (!words.ContainsKey(m.Groups[3].Value))
+					words.Add(m.Groups[3].Value, new PointF(float.Parse(m.Groups[1].Value), float.Parse(m.Groups[2].Value)));
+			return words;
 		}
 
 		[Fact]
