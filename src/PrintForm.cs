@@ -448,7 +448,12 @@ namespace CustomerManager
                         // ページを印刷する準備ができるたびに、印刷ドキュメントによって発生します。
                         pd.PrintPage += new PrintPageEventHandler(this.Pd_AllPrintPage);
                         // print用orientation
-                        pd.DefaultPageSettings.Landscape = true;
+                        // Mono sends CUPS a landscape job with landscape=True as well, which turns
+                        // page 2 on; there the paper is given turned, with Landscape left false.
+                        if (Type.GetType("Mono.Runtime") == null)
+                            pd.DefaultPageSettings.Landscape = true;
+                        else
+                            pd.DefaultPageSettings.PaperSize = new PaperSize(pd.DefaultPageSettings.PaperSize.PaperName, pd.DefaultPageSettings.PaperSize.Height, pd.DefaultPageSettings.PaperSize.Width);
                         // document名
                         pd.DocumentName = "顧客一覧印刷";
 
@@ -1314,11 +1319,10 @@ namespace CustomerManager
                     
                     // ページ内に収まらなくなったとき改ページする
                     double boader;
-                    // The page's height is in hundredths of an inch, and this expression is
-                    // computed in int before the × 25.4. For a landscape A4 height of 827, (827 −
-                    // 24 − 8) / 100 = 7, which gives 177.8 mm. It is taken from the paper, turned
-                    // for landscape, because Mono gives a landscape page's PageBounds in portrait.
-                    boader = (((e.PageSettings.Landscape ? e.PageSettings.PaperSize.Width : e.PageSettings.PaperSize.Height) - 24 - tate) / 100 * 25.4);
+                    // PageBounds is in hundredths of an inch, and this expression is computed in
+                    // int before the × 25.4. For a landscape A4 height of 827, (827 − 24 − 8) /
+                    // 100 = 7, which gives 177.8 mm.
+                    boader = ((e.PageBounds.Height - 24 - tate) / 100 * 25.4);
                     // The page ends when the next row, at its current height, would pass the
                     // bottom limit once the offsets and title area are taken into account. The
                     // check runs after a row is drawn, so every page holds at least one row.

@@ -56,7 +56,8 @@ namespace CustomerManager.Tests
 				if (pdf != null)
 				{
 					Thread.Sleep(500);
-					Process p = Process.Start(new ProcessStartInfo("pdftotext", options + " \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+					// Each page's size and turn (pdfinfo), then the text.
+					Process p = Process.Start(new ProcessStartInfo("sh", "-c 'pdfinfo -l 9 \"$0\"; pdftotext " + options + " \"$0\" -' \"" + pdf + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
 					string text = p.StandardOutput.ReadToEnd();
 					p.WaitForExit();
 					return text;
@@ -72,6 +73,9 @@ namespace CustomerManager.Tests
 			Ui.Run(() =>
 			{
 				mainForm form = StartWithCustomers();
+				for (int i = 3; i <= 40; i++)
+					DataTests.AddCustomer(form, "顧客" + i, "こきゃく");
+				form.MainFormDataGridView["住所", 39].Value = "愛知県名古屋市中区栄3-6-2 サンプルビル 末尾";
 				string text = PrintToPdf(form, "一覧印刷ToolStripMenuItem1", "-bbox");
 				Assert.Contains("加藤太郎", text);
 				Assert.Contains("さとうはなこ", text);
@@ -82,6 +86,10 @@ namespace CustomerManager.Tests
 				Assert.InRange(words["顧客一覧"].X, 335, 345);
 				Assert.InRange(words["加藤太郎"].X, 100, 110);
 				Assert.InRange(words["加藤太郎"].Y, 66, 76);
+				// Both pages are landscape A4, and page 2 holds the right end of the 住所 column.
+				Assert.Equal(2, Regex.Matches(text, "Page +[12] size: +841 x 595").Count);
+				Assert.Equal(2, Regex.Matches(text, "Page +[12] rot: +0").Count);
+				Assert.InRange(words["末尾"].X, 600, 800);
 			});
 		}
 
