@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -49,6 +51,27 @@ namespace CustomerManager.Tests
 				Assert.Equal("山田次郎", grid["名前", 0].Value);
 				Assert.Equal("要注意", grid["ステータス", 0].Value);
 				Assert.Equal("1000001", ((Dictionary<string, LineDataClass>)grid.Tag)["1"].Postnumber);
+			});
+		}
+
+		[Fact]
+		public void RowHeaderClickChoosesTheCustomerToEdit()
+		{
+			Ui.Run(() =>
+			{
+				mainForm form = Ui.Start();
+				DataGridViewEx grid = form.MainFormDataGridView;
+				DataTests.AddCustomer(form, "加藤太郎", "かとうたろう");
+				DataTests.AddCustomer(form, "佐藤花子", "さとうはなこ");
+				grid.CurrentCell = grid["名前", 1];
+				// The mouse pressed and released on the first customer's row header.
+				Rectangle header = grid.GetCellDisplayRectangle(-1, 0, false);
+				MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, header.X + header.Width / 2, header.Y + header.Height / 2, 0);
+				foreach (string raise in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+					typeof(DataGridViewEx).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { click });
+				Assert.True(grid.Rows[0].Selected);
+				Ui.On<MainDataForm>(f => { Assert.Equal("加藤太郎", Ui.Find<TextBox>(f, "nameTextBox").Text); Ui.Click(f, "キャンセル"); });
+				Ui.Click(form, "editButton");
 			});
 		}
 
