@@ -131,10 +131,13 @@ namespace CustomerManager
             // Mono selects a row whose header is clicked but leaves the current cell where it was;
             // Windows also makes the row's first visible cell current, so under Mono that is done
             // here, and Mono's own handling then selects the row (or rows, with Ctrl or Shift).
-            HitTestInfo hit = this.HitTest(e.X, e.Y);
-            DataGridViewColumn first = this.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).FirstOrDefault();
-            if (Type.GetType("Mono.Runtime") != null && hit.Type == DataGridViewHitTestType.RowHeader && first != null)
-                this.SetCurrentCellAddressCore(first.Index, hit.RowIndex, true, true, false);
+            HitTestInfo hit = Type.GetType("Mono.Runtime") == null ? HitTestInfo.Nowhere : this.HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader)
+            {
+                DataGridViewColumn first = this.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).FirstOrDefault();
+                if (first != null)
+                    this.SetCurrentCellAddressCore(first.Index, hit.RowIndex, true, true, false);
+            }
             base.OnMouseDown(e);
         }
 
