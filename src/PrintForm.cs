@@ -1321,8 +1321,9 @@ namespace CustomerManager
                     double boader;
                     // PageBounds is in hundredths of an inch, and this expression is computed in
                     // int before the × 25.4. For a landscape A4 height of 827, (827 − 24 − 8) /
-                    // 100 = 7, which gives 177.8 mm.
-                    boader = ((e.PageBounds.Height - 24 - tate) / 100 * 25.4);
+                    // 100 = 7, which gives 177.8 mm. Under Mono the dry run's PageBounds leaves out
+                    // the margins, so the height is taken from the paper, which is turned there.
+                    boader = (((Type.GetType("Mono.Runtime") == null ? e.PageBounds.Height : e.PageSettings.PaperSize.Height) - 24 - tate) / 100 * 25.4);
                     // The page ends when the next row, at its current height, would pass the
                     // bottom limit once the offsets and title area are taken into account. The
                     // check runs after a row is drawn, so every page holds at least one row.

@@ -14,7 +14,10 @@ namespace CustomerManager.Tests
 {
 	public class ExistingDialogTests
 	{
-		static mainForm StartWithCustomers(string home = null)
+		/// <summary>
+		/// Starts with 加藤太郎 and 佐藤花子, then 顧客3 up to 顧客{last}.
+		/// </summary>
+		static mainForm StartWithCustomers(string home = null, int last = 2)
 		{
 			mainForm form = Ui.Start(home);
 			DataGridViewEx grid = form.MainFormDataGridView;
@@ -27,16 +30,20 @@ namespace CustomerManager.Tests
 			grid["郵便番号", row].Value = "5300001";
 			grid["住所", row].Value = "大阪府大阪市北区梅田2-2";
 			grid["性別", row].Value = "女";
+			for (int i = 3; i <= last; i++)
+				DataTests.AddCustomer(form, "顧客" + i, "こきゃく");
 			return form;
 		}
 
-		static string PrintToPdf(mainForm form, string menu, string options = "")
+		static string PrintToPdf(mainForm form, string menu, string options = "", Action<PrintForm> choose = null)
 		{
 			string pdfFolder = "/root/PDF";
 			Directory.CreateDirectory(pdfFolder);
 			DateTime start = DateTime.Now;
 			Ui.On<PrintForm>(p =>
 			{
+				if (choose != null)
+					choose(p);
 				Assert.Contains("PDF", Ui.Find<ComboBox>(p, "printerComboBox").Items.Cast<string>());
 				Assert.Equal("A4", Ui.Find<TextBox>(p, "papersizeTextBox").Text);
 				// The preview window's print button, as the user presses it.
@@ -72,9 +79,7 @@ namespace CustomerManager.Tests
 		{
 			Ui.Run(() =>
 			{
-				mainForm form = StartWithCustomers();
-				for (int i = 3; i <= 40; i++)
-					DataTests.AddCustomer(form, "顧客" + i, "こきゃく");
+				mainForm form = StartWithCustomers(last: 40);
 				form.MainFormDataGridView["住所", 39].Value = "愛知県名古屋市中区栄3-6-2 サンプルビル 末尾";
 				string text = PrintToPdf(form, "一覧印刷ToolStripMenuItem1", "-bbox");
 				Assert.Contains("加藤太郎", text);
@@ -94,13 +99,31 @@ namespace CustomerManager.Tests
 		}
 
 		[Fact]
+		public void ListPrintOfAPageRangePrintsThoseRowsOfTheWholeList()
+		{
+			Ui.Run(() =>
+			{
+				mainForm form = StartWithCustomers(last: 40);
+				// Page 1 of the whole list holds 32 rows, so page 2 alone starts at the 33rd.
+				string text = PrintToPdf(form, "一覧印刷ToolStripMenuItem1", "", p =>
+				{
+					Ui.Find<RadioButton>(p, "siteiRadioButton").Checked = true;
+					Ui.Find<TextBox>(p, "startTextBox").Text = "2";
+					Ui.Find<TextBox>(p, "endTextBox").Text = "2";
+				});
+				Assert.Matches("Pages: +1\\s", text);
+				Assert.Contains("顧客33", text);
+				Assert.Contains("顧客40", text);
+				Assert.DoesNotContain("顧客32", text);
+			});
+		}
+
+		[Fact]
 		public void LabelPrintsWriteNamesPostcodesAndAddresses()
 		{
 			Ui.Run(() =>
 			{
-				mainForm form = StartWithCustomers();
-				for (int i = 3; i <= 10; i++)
-					DataTests.AddCustomer(form, "顧客" + i, "こきゃく");
+				mainForm form = StartWithCustomers(last: 10);
 				string ten = PrintToPdf(form, "面2列5段ToolStripMenuItem1", "-bbox");
 				foreach (string text in new[] { ten, PrintToPdf(form, "面2列6段ToolStripMenuItem1") })
 				{
