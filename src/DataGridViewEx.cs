@@ -57,7 +57,7 @@ namespace CustomerManager
                 }
                 // Any other Enter, including one in an empty multiline editor, moves the current
                 // cell forward.
-                return this.ProcessTabKey(keyData);
+                return this.ProcessTabKey(keyData & Keys.KeyCode);
             }
             else
             {
@@ -107,21 +107,22 @@ namespace CustomerManager
                 return;
             }
             // Mono's Sort(column, direction) compares with a comparer of its own, never raises
-            // SortCompare and moves rows that compare equal (the last, entry row among them), so
-            // under Mono the rows are sorted again through SortCompare, as on Windows, with rows
-            // that compare equal kept in the order they had before.
+            // SortCompare and moves rows that compare equal, so under Mono the rows are sorted
+            // again through SortCompare, as on Windows, with rows that compare equal kept in the
+            // order they had before. The order is worked out on a copy, so that the grid's rows
+            // stay in place and each row index that SortCompare gets is the compared row's.
             Dictionary<DataGridViewRow, int> before = this.Rows.Cast<DataGridViewRow>().Select((row, index) => new { row, index }).ToDictionary(r => r.row, r => r.index);
             base.Sort(dataGridViewColumn, direction);
             int sign = direction == ListSortDirection.Ascending ? 1 : -1;
-            IComparer comparer = Comparer<DataGridViewRow>.Create((row1, row2) =>
+            Dictionary<DataGridViewRow, int> after = this.Rows.Cast<DataGridViewRow>().OrderBy(row => before[row]).OrderBy(row => row, Comparer<DataGridViewRow>.Create((row1, row2) =>
             {
                 object value1 = row1.Cells[dataGridViewColumn.Index].Value;
                 object value2 = row2.Cells[dataGridViewColumn.Index].Value;
-                DataGridViewSortCompareEventArgs e = new DataGridViewSortCompareEventArgs(dataGridViewColumn, value1, value2, before[row1], before[row2]);
+                DataGridViewSortCompareEventArgs e = new DataGridViewSortCompareEventArgs(dataGridViewColumn, value1, value2, row1.Index, row2.Index);
                 this.OnSortCompare(e);
-                int result = sign * (e.Handled ? e.SortResult : Comparer.Default.Compare(value1, value2));
-                return result != 0 ? result : before[row1] - before[row2];
-            });
+                return sign * (e.Handled ? e.SortResult : Comparer.Default.Compare(value1, value2));
+            })).Select((row, index) => new { row, index }).ToDictionary(r => r.row, r => r.index);
+            IComparer comparer = Comparer<DataGridViewRow>.Create((row1, row2) => after[row1] - after[row2]);
             typeof(DataGridViewRowCollection).GetMethod("Sort", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this.Rows, new object[] { comparer });
             this.Invalidate();
         }

@@ -176,7 +176,7 @@ namespace CustomerManager
                                         parentGridView["メールアドレス", parentkanrenrowindex].Value == null ? "" : parentGridView["メールアドレス", parentkanrenrowindex].Value.ToString(),
                                         parentGridView["メモ", parentkanrenrowindex].Value == null ? "" : parentGridView["メモ", parentkanrenrowindex].Value.ToString(),
                                         parentGridView["関連資料", parentkanrenrowindex].Tag == null ? new List<string>() : (List<string>)parentGridView["関連資料", parentkanrenrowindex].Tag,
-                                        parentGridView["直近の対応者", parentkanrenrowindex].Tag == null ? 0 : long.Parse(parentGridView["直近の対応者", parentkanrenrowindex].Value.ToString()),
+                                        parentGridView["直近の対応者", parentkanrenrowindex].Tag == null ? 0 : long.Parse(parentGridView["直近の対応者", parentkanrenrowindex].Tag.ToString()),
                                         parentGridView["最新対応日", parentkanrenrowindex].Value == null ? "" : parentGridView["最新対応日", parentkanrenrowindex].Value.ToString(),
                                         parentGridView["対応回数", parentkanrenrowindex].Value == null ? "" : parentGridView["対応回数", parentkanrenrowindex].Value.ToString(),
                                         parentGridView["直近の件名", parentkanrenrowindex].Value == null ? "" : parentGridView["直近の件名", parentkanrenrowindex].Value.ToString(),
@@ -221,6 +221,14 @@ namespace CustomerManager
                 ofd.FileOk += new CancelEventHandler(Ofd_FileOk);
                 if (ofd.ShowDialog() == DialogResult.OK)
                 {
+                    if (listBox1.Items.Count + 1 > 20)
+                    {
+                        MessageBox.Show("登録できるのは合計20個までです。"); return;
+                    }
+                    if (ofd.FileName.Length > 500)
+                    {
+                        MessageBox.Show("リンクパスが長すぎます。500文字以下で設定してください。"); return;
+                    }
                     listBox1.Items.Add(ofd.FileName);
                     isChanged = true;
                 };

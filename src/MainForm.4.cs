@@ -237,63 +237,63 @@ namespace CustomerManager
                             sb.Append("\"");
                             // Cells are read by column name, so reordering columns on screen does
                             // not change the CSV column order. Null cells become empty quoted
-                            // fields.
-                            sb.Append(dataGridView1["顧客番号", row].Value == null ? "" : dataGridView1["顧客番号", row].Value.ToString());
+                            // fields, and a double quote in a value is doubled.
+                            sb.Append(dataGridView1["顧客番号", row].Value == null ? "" : dataGridView1["顧客番号", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //名前
                             sb.Append("\"");
-                            sb.Append(dataGridView1["名前", row].Value == null ? "" : dataGridView1["名前", row].Value.ToString());
+                            sb.Append(dataGridView1["名前", row].Value == null ? "" : dataGridView1["名前", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //ふりがな
                             sb.Append("\"");
-                            sb.Append(dataGridView1["ふりがな", row].Value == null ? "" : dataGridView1["ふりがな", row].Value.ToString());
+                            sb.Append(dataGridView1["ふりがな", row].Value == null ? "" : dataGridView1["ふりがな", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //電話番号
                             sb.Append("\"");
-                            sb.Append(dataGridView1["電話番号", row].Value == null ? "" : dataGridView1["電話番号", row].Value.ToString());
+                            sb.Append(dataGridView1["電話番号", row].Value == null ? "" : dataGridView1["電話番号", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //電話番号2
                             sb.Append("\"");
-                            sb.Append(dataGridView1["電話番号2", row].Value == null ? "" : dataGridView1["電話番号2", row].Value.ToString());
+                            sb.Append(dataGridView1["電話番号2", row].Value == null ? "" : dataGridView1["電話番号2", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //ステータス
                             sb.Append("\"");
-                            sb.Append(dataGridView1["ステータス", row].Value == null ? "" : dataGridView1["ステータス", row].Value.ToString());
+                            sb.Append(dataGridView1["ステータス", row].Value == null ? "" : dataGridView1["ステータス", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //性別
                             sb.Append("\"");
-                            sb.Append(dataGridView1["性別", row].Value == null ? "" : dataGridView1["性別", row].Value.ToString());
+                            sb.Append(dataGridView1["性別", row].Value == null ? "" : dataGridView1["性別", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //郵便番号
                             sb.Append("\"");
-                            sb.Append(dataGridView1["郵便番号", row].Value == null ? "" : dataGridView1["郵便番号", row].Value.ToString());
+                            sb.Append(dataGridView1["郵便番号", row].Value == null ? "" : dataGridView1["郵便番号", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //住所
                             sb.Append("\"");
-                            sb.Append(dataGridView1["住所", row].Value == null ? "" : dataGridView1["住所", row].Value.ToString());
+                            sb.Append(dataGridView1["住所", row].Value == null ? "" : dataGridView1["住所", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //誕生日
                             sb.Append("\"");
-                            sb.Append(dataGridView1["誕生日", row].Value == null ? "" : dataGridView1["誕生日", row].Value.ToString());
+                            sb.Append(dataGridView1["誕生日", row].Value == null ? "" : dataGridView1["誕生日", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //メールアドレス
                             sb.Append("\"");
-                            sb.Append(dataGridView1["メールアドレス", row].Value == null ? "" : dataGridView1["メールアドレス", row].Value.ToString());
+                            sb.Append(dataGridView1["メールアドレス", row].Value == null ? "" : dataGridView1["メールアドレス", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //メモ
                             sb.Append("\"");
-                            sb.Append(dataGridView1["メモ", row].Value == null ? "" : dataGridView1["メモ", row].Value.ToString());
+                            sb.Append(dataGridView1["メモ", row].Value == null ? "" : dataGridView1["メモ", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //関連資料
@@ -325,27 +325,27 @@ namespace CustomerManager
 
                             //直近の対応者
                             sb.Append("\"");
-                            sb.Append(dataGridView1["直近の対応者", row].Value == null ? "" : dataGridView1["直近の対応者", row].Value.ToString());
+                            sb.Append(dataGridView1["直近の対応者", row].Value == null ? "" : dataGridView1["直近の対応者", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //直近の対応年月日
                             sb.Append("\"");
-                            sb.Append(dataGridView1["最新対応日", row].Value == null ? "" : dataGridView1["最新対応日", row].Value.ToString());
+                            sb.Append(dataGridView1["最新対応日", row].Value == null ? "" : dataGridView1["最新対応日", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //対応回数
                             sb.Append("\"");
-                            sb.Append(dataGridView1["対応回数", row].Value == null ? "" : dataGridView1["対応回数", row].Value.ToString());
+                            sb.Append(dataGridView1["対応回数", row].Value == null ? "" : dataGridView1["対応回数", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //直近の件名
                             sb.Append("\"");
-                            sb.Append(dataGridView1["直近の件名", row].Value == null ? "" : dataGridView1["直近の件名", row].Value.ToString());
+                            sb.Append(dataGridView1["直近の件名", row].Value == null ? "" : dataGridView1["直近の件名", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sb.Append(",");
                             //直近の対応番号
                             sb.Append("\"");
-                            sb.Append(dataGridView1["直近の対応番号", row].Value == null ? "" : dataGridView1["直近の対応番号", row].Value.ToString());
+                            sb.Append(dataGridView1["直近の対応番号", row].Value == null ? "" : dataGridView1["直近の対応番号", row].Value.ToString().Replace("\"", "\"\""));
                             sb.Append("\"");
                             sw.WriteLine(sb.ToString());
                         }
@@ -737,11 +737,13 @@ namespace CustomerManager
                             {
                                 if (envi.OshiraseBirthdayKaisuu <= hitkaisu && hitkaisu <= envi.OshiraseBirthdayKaisuuMax)
                                 {
-                                    // Builds this year's birthday as a date, clamping the day to
-                                    // the length of the month. A birthday on the 29th of February
-                                    // becomes the 28th in a non-leap year, so such customers still
-                                    // get a reminder every year.
-                                    DateTime dtkari = new DateTime(dtNow.Year, dtbirthday.Month, Math.Min(dtbirthday.Day, DateTime.DaysInMonth(dtNow.Year, dtbirthday.Month)));
+                                    // Builds the birthday in the year of the day
+                                    // OshiraseBirthdaylate days ahead as a date, clamping the day
+                                    // to the length of the month. A birthday on the 29th of
+                                    // February becomes the 28th in a non-leap year, so such
+                                    // customers still get a reminder every year.
+                                    int year = dtNow.AddDays(envi.OshiraseBirthdaylate).Year;
+                                    DateTime dtkari = new DateTime(year, dtbirthday.Month, Math.Min(dtbirthday.Day, DateTime.DaysInMonth(year, dtbirthday.Month)));
                                     // Subtracting OshiraseBirthdaylate days makes the reminder
                                     // fire that many days before the birthday. With a lead of 3
                                     // and a birthday on the 10th, it fires on the 7th. A lead of 0
@@ -850,9 +852,10 @@ namespace CustomerManager
                                     // Same clamping as in the counting loop above. Both loops must
                                     // build the birthday date the same way, or the shown count and
                                     // the rows listed after OK will disagree.
-                                    DateTime dtkari = new DateTime(dtNow.Year, dtbirthday.Month, Math.Min(dtbirthday.Day, DateTime.DaysInMonth(dtNow.Year, dtbirthday.Month)));
+                                    int year = dtNow.AddDays(envi.OshiraseBirthdaylate).Year;
+                                    DateTime dtkari = new DateTime(year, dtbirthday.Month, Math.Min(dtbirthday.Day, DateTime.DaysInMonth(year, dtbirthday.Month)));
                                     // Same lead-day rule as the counting loop:
-                                    // OshiraseBirthdaylate days before this year's birthday.
+                                    // OshiraseBirthdaylate days before that birthday.
                                     if (dtkari.AddDays(envi.OshiraseBirthdaylate * -1).ToShortDateString() == dtNow.ToShortDateString())
                                     {
                                         DateTime dtread;

@@ -639,6 +639,7 @@ namespace CustomerManager
 
                     // プレビュー表示
                     ppd.ShowDialog();
+                    this.Close();
                 }
             }
             catch (Exception ex)
@@ -1494,6 +1495,7 @@ namespace CustomerManager
             // its size even though it does not fit the box.
             for (float fontSize = 3.4f; fontSize >= 0.1; fontSize -= 0.1f)
             {
+                f.Dispose();
                 f = new Font("ＭＳ ゴシック", fontSize, FontStyle.Regular, MillimeterFontUnit);
                 sizef = g.MeasureString(text, f);
 
@@ -1529,8 +1531,8 @@ namespace CustomerManager
         }
 
         /// <summary>
-        /// Designer layout. The button1 DialogResult of Cancel does not close the form by itself,
-        /// because the click handler runs modal dialogs.
+        /// Designer layout. button1 has no DialogResult, so a refused input leaves the form open;
+        /// its click handler closes the form after the preview.
         /// </summary>
         private void InitializeComponent()
         {
@@ -1586,7 +1588,7 @@ namespace CustomerManager
             this.label2.Size = new System.Drawing.Size(29, 12);
             this.label2.TabIndex = 2;
             this.label2.Text = "用紙";
-            this.button1.DialogResult = DialogResult.Cancel;
+            this.button1.DialogResult = DialogResult.None;
             this.button1.Location = new System.Drawing.Point(222, 391);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(108, 23);

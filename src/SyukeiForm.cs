@@ -985,7 +985,7 @@ namespace CustomerManager
 					currnt++;
 					if ((currnt % 10) == 0)
 					{
-						worker.ReportProgress(sum + (currnt * (30 / listnumberonly.Count)));//進捗報告
+						worker.ReportProgress(sum + (currnt * 20 / listnumberonly.Count));//進捗報告
 					}
 				}
 				// The grid sort runs through Invoke because the rows were added on the UI thread.

@@ -52,7 +52,7 @@ namespace CustomerManager
             // 
             // button1
             // 
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.button1.DialogResult = System.Windows.Forms.DialogResult.None;
             this.button1.Location = new System.Drawing.Point(61, 65);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(129, 23);

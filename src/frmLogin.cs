@@ -462,7 +462,7 @@ namespace CustomerManager
                     {
                         cmbShopGroup.Text = (string)regkey.GetValue(@"ShopGroup");
                         cmbUserID.Text = (string)regkey.GetValue(@"UserID");
-                        txtPassword.Text = (string)regkey.GetValue(@"Password");
+                        txtPassword.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String((string)regkey.GetValue(@"Password")), null, DataProtectionScope.CurrentUser));
                         timer1.Interval = 1000;
                         timer1.Enabled = true;
                     }
@@ -609,6 +609,7 @@ namespace CustomerManager
                         RegistryKey newKey = Registry.CurrentUser.CreateSubKey(@"Software\CustomerManager\Config");
                         newKey.SetValue("DBPath", txtDBPath.Text);
                         newKey.SetValue("DBPasswd", txtDBPassword.Text);
+                        newKey.Close();
                         captionMsg = "データベースパスをレジストリに登録しました。";
                         MessageBox.Show(captionMsg, cpationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -682,7 +683,8 @@ namespace CustomerManager
                     captionMsg += "オンにしました。";
                     newKey.SetValue("ShopGroup", cmbShopGroup.Text);
                     newKey.SetValue("UserID", cmbUserID.Text);
-                    newKey.SetValue("Password", txtPassword.Text);
+                    // The password is kept encrypted for this Windows user (DPAPI), not as text.
+                    newKey.SetValue("Password", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(txtPassword.Text), null, DataProtectionScope.CurrentUser)));
                 }
                 else
                 {
@@ -692,6 +694,7 @@ namespace CustomerManager
                     newKey.SetValue("Password", "");
                 }
                 newKey.SetValue("AutoLogin", chkAutoLogin.Checked);
+                newKey.Close();
                 MessageBox.Show(captionMsg, cpationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
@@ -707,8 +710,8 @@ namespace CustomerManager
         /// </summary>
         private void timer1_Tick(object sender, System.EventArgs e)
         {
-            Login();
             timer1.Enabled = false;
+            Login();
         }
 
         #region 暗号関連

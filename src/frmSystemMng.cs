@@ -335,6 +335,7 @@ namespace CustomerManager
             // missing or is not a DWORD.
             this.Left = (int) regKey.GetValue("Left");
             this.Top = (int) regKey.GetValue("Top");
+            regKey.Close();
         }
 
         ///<summary>
@@ -384,6 +385,7 @@ namespace CustomerManager
                         // The password is stored as entered, under the same key the password
                         // change writes.
                         regKey.SetValue("DBPasswd", txtDBPassword.Text);
+                        regKey.Close();
 
                         strMsg = "データベースパスをレジストリに登録しました。";
                         System.Windows.Forms.MessageBox.Show(strMsg, strCap,
@@ -461,9 +463,13 @@ namespace CustomerManager
             string strMsg1 = "顧客情報を全削除します。本当によろしいですか？";
             string strMsg = "";
 
-            // The return value is ignored; this only builds conn. If the path or password is
-            // wrong, conn.Open below throws outside the try.
-            conectAcessDB(txtDBPath.Text, txtDBPassword.Text, ref conn);
+            // A path or password that does not connect stops here, before anything is asked.
+            if (!conectAcessDB(txtDBPath.Text, txtDBPassword.Text, ref conn))
+            {
+                MessageBox.Show("データベースパスかDBパスワードに誤りがあります。", strCap,
+                                MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             if (MessageBox.Show(strMsg1, strCap, MessageBoxButtons.OKCancel,
                                 MessageBoxIcon.Question) == DialogResult.OK)
@@ -622,6 +628,9 @@ namespace CustomerManager
                             @"Software\CustomerManager\Config");
                         regKey.SetValue("DBPath", txtDBPath.Text);
                         regKey.SetValue("DBPasswd", txtNewPasswd1.Text);
+                        regKey.Close();
+                        // Later connections of this screen use the new password.
+                        txtDBPassword.Text = txtNewPasswd1.Text;
 
                         strMsg = "管理者パスワードの変更を完了しました。";
 

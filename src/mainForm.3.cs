@@ -29,15 +29,18 @@ namespace CustomerManager {
                 Dictionary<string, LineDataClass> maindata = this.dataGridView1.Tag as Dictionary<string, LineDataClass>;
 
                 // A blank or non-numeric lower bound means 0. A blank or non-numeric upper bound
-                // means 9999999. Both bounds are inclusive when compared below.
+                // means 9999999. Both bounds are inclusive when compared below. The boxes are read
+                // on the UI thread.
                 int kaisuumin = 0;
-                if (!int.TryParse(kaisuuminTextBox.Text, out kaisuumin)) {
-                    kaisuumin = 0;
-                }
                 int kaisuumax = 0;
-                if (!int.TryParse(kaisuumaxTextBox.Text, out kaisuumax)) {
-                    kaisuumax = 9999999;
-                }
+                this.Invoke(new MethodInvoker(() => {
+                    if (!int.TryParse(kaisuuminTextBox.Text, out kaisuumin)) {
+                        kaisuumin = 0;
+                    }
+                    if (!int.TryParse(kaisuumaxTextBox.Text, out kaisuumax)) {
+                        kaisuumax = 9999999;
+                    }
+                }));
 
 
                 // focusnodeで検索
@@ -583,15 +586,12 @@ namespace CustomerManager {
         }
 
         private void 新規データ作成ToolStripMenuItem1_Click(object sender, EventArgs e) {
-            // Choosing OK marks the data as saved, so unsaved changes are discarded without a
-            // further prompt.
+            // Choosing OK lets unsaved changes be discarded without a further prompt once a new
+            // folder is taken; until then they stay unsaved.
             if (!isSaved) {
                 DialogResult result = MessageBox.Show("保存されていないデータがありますが、保存せずに新しいデータベースを作成してよろしいですか？", "確認",
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-                if (result == System.Windows.Forms.DialogResult.OK) {
-                    isSaved = true;
-                }
-                else {
+                if (result != System.Windows.Forms.DialogResult.OK) {
                     return;
                 }
             }
@@ -622,6 +622,7 @@ namespace CustomerManager {
                     // 設定ファイルに保存
                     SetEnviroment();
 
+                    isSaved = true;
                     Program.RestartApplication();
                 }
             }
@@ -632,10 +633,7 @@ namespace CustomerManager {
             if (!isSaved) {
                 DialogResult result = MessageBox.Show("保存されていないデータがありますが、保存せずに別のデータベースを開いてよろしいですか？", "確認",
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-                if (result == System.Windows.Forms.DialogResult.OK) {
-                    isSaved = true;
-                }
-                else {
+                if (result != System.Windows.Forms.DialogResult.OK) {
                     return;
                 }
             }
@@ -662,6 +660,7 @@ namespace CustomerManager {
                 ofd.RestoreDirectory = true;
 
                 if (ofd.ShowDialog(this) == DialogResult.OK) {
+                    isSaved = true;
                     // The data folder is the folder of the chosen file.
                     envi.SavePath = Path.GetDirectoryName(ofd.FileName);
                     // 設定ファイルに保存

@@ -309,10 +309,12 @@ namespace CustomerManager
 						{
 							if(envi.OshiraseBirthdayKaisuu <= k && k <= envi.OshiraseBirthdayKaisuuMax)
 							{
-								// The birthday is moved to this year, with the day capped to the
-								// month's length. A 29 February birthday becomes 28 February in a
-								// non-leap year, and an invalid date is never built.
-								DateTime dt2 = new DateTime(today.Year, dt.Month, Math.Min(dt.Day, DateTime.DaysInMonth(today.Year, dt.Month)));
+								// The birthday is moved to the year of the day OshiraseBirthdaylate
+								// days ahead, so a January birthday is found in December, with the
+								// day capped to the month's length. A 29 February birthday becomes
+								// 28 February in a non-leap year, and an invalid date is never built.
+								int year = today.AddDays(envi.OshiraseBirthdaylate).Year;
+								DateTime dt2 = new DateTime(year, dt.Month, Math.Min(dt.Day, DateTime.DaysInMonth(year, dt.Month)));
 								// The notice fires OshiraseBirthdaylate days ahead of the
 								// birthday. With 3, a birthday on the 20th flags on the 17th.
 								// Short date strings are compared, so time of day is ignored.
@@ -515,11 +517,13 @@ namespace CustomerManager
 		
 		void DataGridView_SortCompare(object sender, DataGridViewSortCompareEventArgs e)
 		{
-			// Any comparison involving the trailing entry row reports equal, so that row plays no
-			// part in the ordering.
-			if(e.RowIndex1 == dataGridView1.RowCount-1 || e.RowIndex2 == dataGridView1.RowCount-1)
+			// The trailing entry row, the one row without a key, sorts after every customer in
+			// either direction; the grid turns SortResult round for a descending sort.
+			bool isEntry1 = dataGridView1["顧客番号", e.RowIndex1].Tag == null;
+			bool isEntry2 = dataGridView1["顧客番号", e.RowIndex2].Tag == null;
+			if(isEntry1 || isEntry2)
 			{
-				e.SortResult = 0;
+				e.SortResult = ((isEntry1 ? 1 : 0) - (isEntry2 ? 1 : 0)) * (dataGridView1.SortOrder == SortOrder.Descending ? -1 : 1);
 				e.Handled = true;
 				return;
 			}

@@ -145,6 +145,14 @@ namespace CustomerManager.Tests
 				Assert.True(Directory.Exists(copy + "/table"));
 				Assert.Equal(copy, form.Envimen.SavePath);
 				Assert.Contains("佐藤", Decrypted(copy + "/maindata.xml"));
+
+				// Unsaved edits given up for 新規データ作成 stay unsaved when no new folder is taken.
+				AddCustomer(form, "鈴木", "すずき");
+				Ui.OnMessage();
+				Ui.OnFolder(other);
+				Ui.OnMessage();
+				Ui.Menu(form, "新規データ作成ToolStripMenuItem1");
+				Assert.False(form.isSaved);
 			});
 		}
 	}

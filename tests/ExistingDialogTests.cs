@@ -157,6 +157,7 @@ namespace CustomerManager.Tests
 			Ui.Run(() =>
 			{
 				mainForm form = StartWithCustomers();
+				DialogResult afterRefusal = DialogResult.OK;
 				Ui.On<PrintForm>(p =>
 				{
 					Ui.Find<RadioButton>(p, "siteiRadioButton").Checked = true;
@@ -164,9 +165,13 @@ namespace CustomerManager.Tests
 					Ui.Find<TextBox>(p, "endTextBox").Text = "1";
 					Ui.OnMessage();
 					Ui.Click(p, "button1");
+					// The form stays open for the pages to be typed again.
+					afterRefusal = p.DialogResult;
+					p.Close();
 				});
 				Ui.Menu(form, "一覧印刷ToolStripMenuItem1");
 				Assert.Equal("開始ページが終了ページより大きい値です。再入力してください。", Ui.Messages.Single());
+				Assert.Equal(DialogResult.None, afterRefusal);
 			});
 		}
 	
@@ -241,6 +246,7 @@ namespace CustomerManager.Tests
 			Ui.Run(() =>
 			{
 				mainForm form = StartWithCustomers();
+				form.MainFormDataGridView["メモ", 1].Value = "\"至急\"の件";
 				string folder = Ui.NewHome();
 				Ui.OnFile(folder + "/export.txt");
 				Ui.OnMessage();
@@ -261,6 +267,7 @@ namespace CustomerManager.Tests
 				DataGridViewEx grid = form.MainFormDataGridView;
 				Assert.Equal(new[] { "加藤太郎", "佐藤花子" }, Names(form));
 				Assert.Equal("完了", grid["ステータス", 0].Value);
+				Assert.Equal("\"至急\"の件", grid["メモ", 1].Value);
 				Assert.Equal("2", form.ToolStripStatusLabel2Text);
 				Assert.Equal(2, ((Dictionary<string, LineDataClass>)grid.Tag).Count);
 

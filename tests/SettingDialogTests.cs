@@ -99,10 +99,10 @@ namespace CustomerManager.Tests
 				DataTests.AddCustomer(form, "佐藤", "さとう");
 				grid["最新対応日", 0].Value = DateTime.Now.AddDays(-1).ToShortDateString();
 				grid["対応回数", 0].Value = "1";
-				// The program compares with this year's birthday, so the lead shrinks to the days
-				// left in the year; a count of 0 keeps the birthday out until the range takes it in.
-				int lead = Math.Min(5, (new DateTime(DateTime.Today.Year, 12, 31) - DateTime.Today).Days);
-				grid["誕生日", 1].Value = DateTime.Today.AddDays(lead).ToShortDateString().Replace(DateTime.Today.Year.ToString(), "1980");
+				// The longest lead, which reaches into January from December; a count of 0 keeps the
+				// birthday out until the range takes it in.
+				int lead = 30;
+				grid["誕生日", 1].Value = DateTime.Today.AddDays(lead).ToString("1980/MM/dd");
 				grid["対応回数", 1].Value = "0";
 				Ui.Menu(form, "保存ToolStripMenuItem1");
 				form.Close();
